@@ -1,0 +1,8 @@
+namespace HyperServer.TCPServer.RequestHandler.Operations.PO
+{
+    class WindowsAccount
+    {
+        public string sid;
+        public string name;
+    }
+}

@@ -1,0 +1,21 @@
+using System.Windows.Forms;
+using EvleBex.NSec.Controls;
+using EvleBex.NSec.PO;
+using DevExpress.XtraGrid.Views.Grid;
+using FenroVo.Models.ViewModels;
+
+#pragma warning disable 1591
+
+namespace FenroVo.Views.InfoCenter
+{
+    public partial class DiskInfo : BaseModule
+    {  
+        public DiskInfo()
+        {
+            InitializeComponent();
+            // Each row must expose members named name, type, sys, free, total and rate.
+            gcDiskInfo.DataSource = new UserInfo().GetDiskInfo(UserInfo.Uid);
+        }
+    }
+}
+#pragma warning restore 1591

@@ -1,0 +1,23 @@
+using System.Windows.Forms; 
+using EvleBex.NSec.Controls;
+
+namespace FenroVo.Views
+{
+    public partial class MainPage : BaseModule
+    {
+        public MainPage()
+        {
+            InitializeComponent();
+            // Runs after InitializeComponent, which creates the panel fields this method uses.
+            InitView();  
+        } 
+
+        private void InitView()
+        { 
+            gcMessage.InitView(); 
+            gcNews.InitView();
+            gcNetTraffic.InitView();
+            gcAuth.InitView();  
+        }  
+    }
+}
