@@ -8,7 +8,14 @@ namespace Common.DB
     public enum DB_Type
     {
         DB,
-        IM_DB
+        IM_DB,
+        // 各模块沿用的主库写法，都指向主库
+        MYSQL = DB,
+        DB_TYPE_MYSQL = DB,
+        DB_Type_MySQL = DB,
+        DB_TYPE_SLAVE = DB,
+        CORE_DB = DB,
+        DB_WP = DB
     }
     public class DBCPool
     {

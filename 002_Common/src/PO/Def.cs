@@ -31,6 +31,7 @@ namespace Common.PO
     }
     public enum ServerState
     {
+        Uninstalled=0,
         Running=1,
         Stopped=2,
         Pending=3,

@@ -3,7 +3,6 @@ using System.Threading;
 using System.IO;
 using System.Data;
 using HyperServer.Util;
-using NSEC.Common.MD5;
 using Microsoft.Win32;
 using Common;
 using Newtonsoft.Json;

@@ -1,11 +1,10 @@
 using System;
 using HyperServer.Util;
-using NSEC.Common.MD5;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
 using System.Xml;
-using HyperServer.Service.Others;
+using global::HyperServer.Service.Others;
 
 namespace HyperServer.Service
 {
@@ -62,7 +61,7 @@ namespace HyperServer.Service
             try
             {
                 List<string> tmp = new List<string>();
-                if (HyperServer.Util.ZipHelper.UnZipFile(file, ref tmp))
+                if (global::HyperServer.Util.ZipHelper.UnZipFile(file, ref tmp))
                 {
                     // Only the first fixit.exe is copied and versioned, at any folder depth in the
                     // package.

@@ -42,7 +42,7 @@ namespace HyperServer.Service.Others
             {
                 lock (pool.SyncRoot)
                 {
-                    HyperServer.Dao.AdminDao.GetAdminMark(session.uid, ref session.consoleMark);
+                    global::HyperServer.Dao.AdminDao.GetAdminMark(session.uid, ref session.consoleMark);
                     pool[id] = session;
                 }
             }

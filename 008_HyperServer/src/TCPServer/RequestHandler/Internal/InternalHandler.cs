@@ -2,10 +2,7 @@ using System;
 using Common.PO;
 using ServerCore.PO;
 using NSEC.Util;
-using ServerCore.Config;
-using ServerCore.NOTIFY;
 using System.Xml;
-using HyperServer.TCPServer.RequestHandler.def;
 
 namespace HyperServer.TCPServer.RequestHandler.Internal
 {

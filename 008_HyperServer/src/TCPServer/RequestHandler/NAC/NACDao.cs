@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using NSEC.Util;
-using ServerCore.Config;
 using Common.DB;
 using MySql.Data.MySqlClient;
 

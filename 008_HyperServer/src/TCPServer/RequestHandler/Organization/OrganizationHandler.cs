@@ -28,7 +28,7 @@ namespace HyperServer.TCPServer.RequestHandler.Organization
                 XmlElement depEle = doc.CreateElement("Organizations");
                 infoEle.AppendChild(depEle);
 
-                foreach (HyperServer.TCPServer.RequestHandler.Organization.PO.OrganizationInfo info in OrganizationDao.GetAllOrganizations())
+                foreach (global::HyperServer.TCPServer.RequestHandler.Organization.PO.OrganizationInfo info in OrganizationDao.GetAllOrganizations())
                 {
                     XmlElement item = doc.CreateElement("item");
                     item.SetAttribute("ID", info.id);
@@ -44,23 +44,23 @@ namespace HyperServer.TCPServer.RequestHandler.Organization
 
                 // The pool is refreshed before reading so the terminal list reflects current state
                 // rather than a stale snapshot.
-                HyperServer.Service.Organization.TerminalPool.GetInstance().Refresh();
+                global::HyperServer.Service.Organization.TerminalPool.GetInstance().Refresh();
                 // Windows session data is fetched once and looked up per terminal by uid, avoiding
                 // a call per terminal.
-                Hashtable ht = HyperServer.TCPServer.RequestHandler.OS.OSDao.GetWinSessionInfo();
-                foreach (HyperServer.PO.Terminal t in HyperServer.Service.Organization.TerminalPool.GetInstance().GetTerminals())
+                Hashtable ht = global::HyperServer.TCPServer.RequestHandler.OS.OSDao.GetWinSessionInfo();
+                foreach (global::HyperServer.PO.Terminal t in global::HyperServer.Service.Organization.TerminalPool.GetInstance().GetTerminals())
                 {
                     // Terminals being deleted are left out of the reply entirely.
                     if (t.IsDeleting())
                     {
                         continue;
                     }
-                    HyperServer.PO.ClientSession session = HyperServer.Service.Others.ClientSessionPool.GetInstance().GetSession(t.uid);
+                    global::HyperServer.PO.ClientSession session = global::HyperServer.Service.Others.ClientSessionPool.GetInstance().GetSession(t.uid);
                     // A terminal with no live session still gets an item, using a blank session
                     // whose update time is now and whose other fields keep their defaults.
                     if (session == null)
                     {
-                        session = new HyperServer.PO.ClientSession();
+                        session = new global::HyperServer.PO.ClientSession();
                         session.updateTime = DateTime.Now;
                     }
                     XmlElement item = doc.CreateElement("item");
@@ -86,12 +86,12 @@ namespace HyperServer.TCPServer.RequestHandler.Organization
 
                     // The lookup result is stored back on the pooled terminal object, replacing
                     // any earlier value, and is null when the table has no entry.
-                    t.winSessions = ht[t.uid] as HyperServer.PO.TerminalWinSessions;
+                    t.winSessions = ht[t.uid] as global::HyperServer.PO.TerminalWinSessions;
                     //WinSessions
                     XmlElement winSessionsEle = doc.CreateElement("win_sessions");
                     if (t.winSessions != null)
                     {
-                        foreach (HyperServer.PO.WinSession s in t.winSessions.lstWinSessions)
+                        foreach (global::HyperServer.PO.WinSession s in t.winSessions.lstWinSessions)
                         {
                             XmlElement sEle = doc.CreateElement("session");
                             sEle.SetAttribute("session_id", s.session_id.ToString());
