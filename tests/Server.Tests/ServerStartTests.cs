@@ -19,7 +19,7 @@ namespace Server.Tests
         [Fact]
         public void TSConsoleHost_StartsServerAndPrintsCounters()
         {
-            string exe = Path.Combine(Path.GetDirectoryName(typeof(ServerStartTests).Assembly.Location), "TSConsoleHost.exe");
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TSConsoleHost.exe");
             ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\"")
             {
                 UseShellExecute = false,
@@ -29,11 +29,13 @@ namespace Server.Tests
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             using (Process p = Process.Start(psi))
             {
-                p.ErrorDataReceived += (s, e) => { };
+                System.Text.StringBuilder err = new System.Text.StringBuilder();
+                p.ErrorDataReceived += (s, e) => err.AppendLine(e.Data);
                 p.BeginErrorReadLine();
                 string line = p.StandardOutput.ReadLine();
                 string second = p.StandardOutput.ReadLine();
-                p.Kill();
+                if (!p.HasExited) p.Kill();
+                Assert.True(line != null, err.ToString());
                 Assert.Matches(new Regex(@"^CPU:\d+% WC:\d+ TWC:\d+ PRFC:\d+$"), line);
                 Assert.Matches(new Regex(@"^CPU:\d+% WC:\d+ TWC:\d+ PRFC:\d+$"), second);
             }
