@@ -22,7 +22,6 @@ CREATE TABLE IF NOT EXISTS tbl_computer (
   mark INT NOT NULL DEFAULT 0,
   version VARCHAR(32),
   additional MEDIUMTEXT,
-  insert_date DATETIME,
   update_date DATETIME
 ) DEFAULT CHARSET=utf8mb4;
 
@@ -34,7 +33,6 @@ CREATE TABLE IF NOT EXISTS tbl_dept (
   dept_manager VARCHAR(64),
   phone VARCHAR(64),
   note VARCHAR(255),
-  additional TEXT,
   insert_date DATETIME,
   update_date DATETIME
 ) DEFAULT CHARSET=utf8mb4;
@@ -42,7 +40,6 @@ CREATE TABLE IF NOT EXISTS tbl_dept (
 -- 终端会话 (SessionDao.UpdateSession) and Windows sessions (OSDao.GetWinSessionInfo)
 CREATE TABLE IF NOT EXISTS tbl_session (
   uid VARCHAR(64) NOT NULL PRIMARY KEY,
-  ip VARCHAR(64),
   mark INT NOT NULL DEFAULT 0,
   active_status INT NOT NULL DEFAULT 0,
   serv_port INT NOT NULL DEFAULT 0,
@@ -51,13 +48,12 @@ CREATE TABLE IF NOT EXISTS tbl_session (
   update_time DATETIME
 ) DEFAULT CHARSET=utf8mb4;
 
-CREATE TABLE IF NOT EXISTS tbl_winsession (
+CREATE TABLE IF NOT EXISTS tbl_win_session (
   uid VARCHAR(64) NOT NULL,
   session_id INT NOT NULL,
   agent_pid INT NOT NULL DEFAULT 0,
   agent_port INT NOT NULL DEFAULT 0,
-  user_name VARCHAR(255),
-  UNIQUE KEY (uid, session_id)
+  user_name VARCHAR(255)
 ) DEFAULT CHARSET=utf8mb4;
 
 -- 策略

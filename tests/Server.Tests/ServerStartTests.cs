@@ -46,7 +46,10 @@ namespace Server.Tests
         {
             TestDb.Scalar("DELETE FROM tbl_policy2 WHERE policy_id IN (9101, 9102)");
             TestDb.Scalar("INSERT INTO tbl_policy2 (policy_id, uids, state, update_date, additional, name, des) VALUES (9101, '*', 1, NOW(), '<a/>', 'all', ''), (9102, 'T-1;T-2;', 1, NOW(), '<b/>', 'two', '')");
-            TestDb.Scalar("DELETE FROM tbl_computer WHERE uid LIKE 'T-%'");
+            TestDb.Scalar("DELETE FROM tbl_computer WHERE uid LIKE 'T-%' OR dept = 7");
+            TerminalPool.GetInstance().Refresh();
+            int nis = TerminalPool.GetInstance().GetTotalNISAuthCount();
+            int des = TerminalPool.GetInstance().GetTotalDESAuthCount();
             TestDb.Scalar("INSERT INTO tbl_computer (uid, user_name, dept, mark, ip, version, additional) VALUES ('T-1', 'pc1', '7', 128, '', '1', ''), ('T-2', 'pc2', '7', 257, '', '1', ''), ('T-3', 'pc3', '8', 0, '', '1', '')");
 
             global::HyperServer.HyperServer.GetInstance().Start();
@@ -61,8 +64,8 @@ namespace Server.Tests
 
             TerminalPool.GetInstance().Refresh();
             Assert.Equal(2, TerminalPool.GetInstance().GetTerminalsByDeptID("7").Count);
-            Assert.Equal(1, TerminalPool.GetInstance().GetTotalNISAuthCount());
-            Assert.Equal(1, TerminalPool.GetInstance().GetTotalDESAuthCount());
+            Assert.Equal(nis + 1, TerminalPool.GetInstance().GetTotalNISAuthCount());
+            Assert.Equal(des + 1, TerminalPool.GetInstance().GetTotalDESAuthCount());
             Assert.True(TerminalPool.GetInstance().GetComputer("T-2").IsDeleting());
         }
 

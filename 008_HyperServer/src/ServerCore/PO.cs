@@ -1,4 +1,5 @@
 using System.IO;
+using System.Net;
 
 namespace ServerCore.PO
 {
@@ -21,6 +22,7 @@ namespace ServerCore.PO
         public string uid;
         public Stream body;
         public string path;
+        public EndPoint remotePoint;
     }
 
     /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using NSEC.Util;
 using ServerCore.PO;
 using HyperServer.TCPServer.RequestHandler.Internal;
+using HyperServer.TCPServer.RequestHandler.Manager;
 using HyperServer.TCPServer.RequestHandler.NAC;
 using HyperServer.TCPServer.RequestHandler.Operations;
 using HyperServer.TCPServer.RequestHandler.Organization;
@@ -17,6 +18,15 @@ namespace HyperServer.TCPServer
     {
         private static readonly Dictionary<int, Func<RequestInfo, ResponseInfo>> table = new Dictionary<int, Func<RequestInfo, ResponseInfo>>
         {
+            { (int)Command.MANAGER_LOGON, ManagerHandler.Logon },
+            { (int)Command.MANAGER_SERVER_TIME, ManagerHandler.GetServerTime },
+            { (int)Command.MANAGER_TERMINAL_POLICY, ManagerHandler.GetTerminalPolicies },
+            { (int)Command.MANAGER_TERMINAL_MONITOR, ManagerHandler.GetTerminalMonitor },
+            { (int)Command.MANAGER_CLIENT_NOTIFY, ManagerHandler.ClientNotify },
+            { (int)Command.MANAGER_BASIC_REPORT, ManagerHandler.GetBasicReport },
+            { (int)Command.MANAGER_SERVER_STATE, ManagerHandler.GetServerState },
+            { (int)Command.MANAGER_LATEST_ALERT, ManagerHandler.GetLatestAlert },
+            { (int)Command.MANAGER_TERMINAL_DELETE, ManagerHandler.DeleteTerminal },
             { (int)Command.DATABROAD_CMD_NOTICE, InternalHandler.SaveInternalHandler },
             { (int)Command.NAC_DEVICE_INFO, NACHandler.NACDeviceInfo },
             { (int)Command.OM_PUSH_IM, OperationsHandler.PushIM },

@@ -18,7 +18,10 @@ namespace HyperServer.TCPServer
     /// </summary>
     static class FileService
     {
-        private static string GetLocalPath(string path)
+        /// <summary>
+        /// TSData 下的本地路径，越出 TSData 时为 null
+        /// </summary>
+        public static string GetLocalPath(string path)
         {
             string root = Path.GetFullPath(ServerProfile.TSData.Replace('\\', Path.DirectorySeparatorChar));
             string full = Path.GetFullPath(root + (path ?? "").Replace('\\', Path.DirectorySeparatorChar));

@@ -15,7 +15,7 @@ namespace HyperServer.TCPServer
      *   0 Common.PO.COMMAND{short version=10, short command, uint dataLen}
      *   8 int error（应答的 TSError）  12 byte encode  13 byte 包体压缩方式  14 byte 要求的应答压缩方式
      *  16 uid[64] ASCII   80 path[260] UTF-8（文件传输）   其余为 0
-     * 请求 → RequestInfo{uid, body, path} → CommandTable 的处理函数 → 应答包头带 ResponseInfo.error，包体为其 stream。
+     * 请求 → RequestInfo{uid, body, path, remotePoint} → CommandTable 的处理函数 → 应答包头带 ResponseInfo.error，包体为其 stream。
      * 未知命令或处理函数未设置结果为 TS_ERROR_FAILED，处理函数抛出异常为 TS_ERROR_EXCEPTION。
      */
     public class NSTPServer
@@ -95,7 +95,7 @@ namespace HyperServer.TCPServer
                     NetworkStream ns = client.GetStream();
                     byte[] body;
                     NSTPHeader req = NSTPHeader.Read(ns, out body);
-                    ResponseInfo rsp = Dispatch(req, body);
+                    ResponseInfo rsp = Dispatch(req, body, client.Client.RemoteEndPoint);
 
                     byte[] data = null;
                     if (rsp.stream != null)
@@ -126,7 +126,7 @@ namespace HyperServer.TCPServer
             }
         }
 
-        private static ResponseInfo Dispatch(NSTPHeader req, byte[] body)
+        private static ResponseInfo Dispatch(NSTPHeader req, byte[] body, EndPoint remotePoint)
         {
             Func<RequestInfo, ResponseInfo> handler = CommandTable.GetHandler(req.command);
             if (handler == null)
@@ -136,7 +136,7 @@ namespace HyperServer.TCPServer
             }
             try
             {
-                return handler(new RequestInfo { uid = req.uid, body = new MemoryStream(body), path = req.path }) ?? new ResponseInfo();
+                return handler(new RequestInfo { uid = req.uid, body = new MemoryStream(body), path = req.path, remotePoint = remotePoint }) ?? new ResponseInfo();
             }
             catch (Exception ex)
             {
