@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 
-using TinyServer;
-
 namespace TSHost
 {
     public partial class TSHost : Form

@@ -6,7 +6,8 @@ using System.IO;
 using System.Diagnostics;
 using System.Configuration;
 
-using TinyServer;
+using Common;
+using Common.PO;
 
 namespace TSHost
 {
@@ -118,7 +119,7 @@ namespace TSHost
         void RefreshPerformance()
         {
             #region 刷新CPU使用
-            ServerState state = TinyServer.TinyServer.GetInstance().serverState;
+            ServerState state = HyperServer.HyperServer.GetInstance().serverState;
             if (state == ServerState.Running)
             {
                 labelCPU.Text = String.Format("CPU: {0} %", PerformanceMonitor.GetInstance().CPU);
@@ -144,7 +145,7 @@ namespace TSHost
                 // TickCount and startTick are in milliseconds, so 5,012,000 ms gives 5012 s, shown
                 // as 1 hour 23 min 32 s. Hours are not reduced, so a run longer than a day shows
                 // more than 24 hours.
-                TimeSpan span = new TimeSpan(0, 0, (Environment.TickCount - TinyServer.TinyServer.GetInstance().startTick) / 1000);
+                TimeSpan span = new TimeSpan(0, 0, (Environment.TickCount - HyperServer.HyperServer.GetInstance().startTick) / 1000);
                 labelTime.Text = String.Format("运行时间: {0} 小时 {1} 分 {2} 秒",
                     (int)span.TotalHours, (int)span.TotalMinutes % 60, (int)span.TotalSeconds % 60);
             }
@@ -159,7 +160,7 @@ namespace TSHost
         void RefreshControl()
         {
             //更新状态描述
-            ServerState state = TinyServer.TinyServer.GetInstance().serverState;      //取得服务器状态
+            ServerState state = HyperServer.HyperServer.GetInstance().serverState;      //取得服务器状态
             if (state == ServerState.Running)
             {
                 buttonShart.Enabled = false;
@@ -323,25 +324,25 @@ namespace TSHost
         {
             // Refreshes at once so the buttons and tray menu reflect the new state without waiting
             // for the timer.
-            TinyServer.TinyServer.GetInstance().Start();
+            HyperServer.HyperServer.GetInstance().Start();
             ServerState_Tick(null, null);
         }
 
         private void tsmiShutdown_Click(object sender, EventArgs e)
         {
-            TinyServer.TinyServer.GetInstance().Shutdown();
+            HyperServer.HyperServer.GetInstance().Shutdown();
             ServerState_Tick(null, null);
         }
 
         private void buttonShart_Click(object sender, EventArgs e)
         {
-            TinyServer.TinyServer.GetInstance().Start();
+            HyperServer.HyperServer.GetInstance().Start();
             ServerState_Tick(null, null);
         }
 
         private void buttonStop_Click(object sender, EventArgs e)
         {
-            TinyServer.TinyServer.GetInstance().Shutdown();
+            HyperServer.HyperServer.GetInstance().Shutdown();
             ServerState_Tick(null, null);
         }
 

@@ -4,7 +4,6 @@ using System.ServiceProcess;
 using Microsoft.Win32;
 using Common.PO;
 using System.Windows.Forms;
-using Common.Helper;
 
 namespace TSMgr
 {

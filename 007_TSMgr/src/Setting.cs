@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Security.Principal;
-using Common.Helper;
 using Common.PO;
 using HyperServer.Service;
 

@@ -18,7 +18,7 @@ CREATE TABLE IF NOT EXISTS tbl_computer (
   uid VARCHAR(64) NOT NULL PRIMARY KEY,
   ip VARCHAR(64),
   user_name VARCHAR(255),
-  dept INT NOT NULL DEFAULT -1,
+  dept VARCHAR(64) NOT NULL DEFAULT '-1',
   mark INT NOT NULL DEFAULT 0,
   version VARCHAR(32),
   additional MEDIUMTEXT,
@@ -27,8 +27,8 @@ CREATE TABLE IF NOT EXISTS tbl_computer (
 
 -- 部门
 CREATE TABLE IF NOT EXISTS tbl_dept (
-  id INT NOT NULL PRIMARY KEY,
-  parent INT NOT NULL DEFAULT 0,
+  id VARCHAR(64) NOT NULL PRIMARY KEY,
+  parent VARCHAR(64) NOT NULL DEFAULT '0',
   dept_name VARCHAR(255),
   dept_manager VARCHAR(64),
   phone VARCHAR(64),
@@ -341,7 +341,7 @@ CREATE TABLE IF NOT EXISTS tbl_om_accounts (
   expiration INT NOT NULL DEFAULT 0,
   expiration_date DATETIME,
   staff_name VARCHAR(64),
-  staff_dept VARCHAR(32),
+  staff_dept VARCHAR(64),
   staff_position VARCHAR(64),
   staff_sex INT,
   office_phone VARCHAR(64),
@@ -385,4 +385,12 @@ CREATE TABLE IF NOT EXISTS tbl_stat_imcount (
   uid VARCHAR(64),
   count INT,
   date DATE
+) DEFAULT CHARSET=utf8mb4;
+
+-- DLP 应用规则 (009 AppRuleData)
+CREATE TABLE IF NOT EXISTS tbl_dlp_apprule (
+  guid VARCHAR(64) NOT NULL PRIMARY KEY, name VARCHAR(255), type VARCHAR(64), process VARCHAR(1024),
+  des VARCHAR(1024), version VARCHAR(64), filetype VARCHAR(255), icon16 MEDIUMTEXT, l1_ctrl TEXT, l2_ctrl TEXT,
+  sha256 TEXT, sha256_official TEXT, control_attributes TEXT, validation_type INT NOT NULL DEFAULT 0,
+  official INT NOT NULL DEFAULT 0, update_date DATETIME
 ) DEFAULT CHARSET=utf8mb4;

@@ -13,6 +13,8 @@ namespace NSEC.Core
         Professional,
         Ultimate,
         Authentication,
-        ConceptVersion = 10
+        ConceptVersion = 10,
+        _ACM_NBA,
+        _NSEC
     };
 }

@@ -218,6 +218,11 @@ namespace NSEC.Core2.ReportForm
             return string.Format(policy1, arg1, arg2, arg3);
         }
 
+        public static string NewEvent(string policy1, params object[] args)
+        {
+            return string.Format(policy1, args);
+        }
+
 
     }
 

@@ -1,10 +1,9 @@
 using System;
-using EvleBex.Util;
 using System.Xml.Serialization;
 using Microsoft.Win32;  
-namespace EvleBex.NSec.Core
+namespace EvleBex.NSec.Core.Services
 {
-    public class Util
+    public class Helper
     {      
         public static string GetHttpUrl()
         {

@@ -190,7 +190,9 @@ namespace DevExpress.XtraEditors
         public override string Text { get { return Inner.Text; } set { Inner.Text = value; } }
         public override object EditValue { get { return Text; } set { Text = value == null ? "" : value.ToString(); } }
         public void SelectAll() { (Inner as TextBoxBase)?.SelectAll(); }
-        protected override void OnInnerTextChanged(EventArgs e) { base.OnInnerTextChanged(e); RaiseEditValueChanged(); UpdateCue(); }
+        /// <summary>False where the editor's value is not its text and it raises EditValueChanged itself.</summary>
+        protected virtual bool ValueIsText { get { return true; } }
+        protected override void OnInnerTextChanged(EventArgs e) { base.OnInnerTextChanged(e); if (ValueIsText) RaiseEditValueChanged(); UpdateCue(); }
         protected override void ApplyProperties()
         {
             base.ApplyProperties();
@@ -221,12 +223,15 @@ namespace DevExpress.XtraEditors
             cue.Text = prompt;
             cue.Font = Inner.Font;
             cue.Visible = show;
+            if (show) cue.BringToFront();
         }
     }
     public class MemoEdit : TextEdit
     {
+        // Mono shrinks a docked multi-line TextBox to one line when its handle is made: lay it out again
+        public MemoEdit() { Inner.SizeChanged += (s, e) => { if (Inner.Height != ClientSize.Height) PerformLayout(); }; }
         protected override RepositoryItem CreateProperties() { return new RepositoryItemMemoEdit(); }
-        protected override Control CreateInner() { return new TextBox { Multiline = true, AcceptsReturn = true, WordWrap = true }; }
+        protected override Control CreateInner() { return new TextBox { Multiline = true, AcceptsReturn = true, AutoSize = false }; }
         public new RepositoryItemMemoEdit Properties { get { return (RepositoryItemMemoEdit)base.Properties; } }
         public string[] Lines { get { return ((TextBox)Inner).Lines; } set { ((TextBox)Inner).Lines = value ?? new string[0]; } }
         protected override void ApplyProperties() { base.ApplyProperties(); ((TextBox)Inner).ScrollBars = Properties.ScrollBars; }
@@ -279,6 +284,7 @@ namespace DevExpress.XtraEditors
     /// <summary>A number box (NumericUpDown) clamped to MinValue..MaxValue (both 0: no limit).</summary>
     public class SpinEdit : ButtonEdit
     {
+        protected override bool ValueIsText { get { return false; } }
         decimal value;
         bool sync;
         protected override RepositoryItem CreateProperties() { return new RepositoryItemSpinEdit(); }
@@ -309,6 +315,7 @@ namespace DevExpress.XtraEditors
     /// <summary>A time box (DateTimePicker with up/down); Time and EditValue are its DateTime.</summary>
     public class TimeEdit : ButtonEdit
     {
+        protected override bool ValueIsText { get { return false; } }
         protected override RepositoryItem CreateProperties() { return new RepositoryItemTimeEdit(); }
         protected override Control CreateInner()
         {
@@ -332,6 +339,7 @@ namespace DevExpress.XtraEditors
     /// <summary>A date box (DateTimePicker); EditValue is always a DateTime.</summary>
     public class DateEdit : ButtonEdit
     {
+        protected override bool ValueIsText { get { return false; } }
         protected override RepositoryItem CreateProperties() { return new RepositoryItemDateEdit(); }
         protected override Control CreateInner()
         {
@@ -373,29 +381,30 @@ namespace DevExpress.XtraEditors
     /// <summary>A drop-down list of ImageComboBoxItems: EditValue is the selected item's Value, Text its Description.</summary>
     public class ImageComboBoxEdit : ComboBoxEdit
     {
+        protected override bool ValueIsText { get { return false; } }
         object value;
-        bool sync;
+        bool sync, quiet;
         public ImageComboBoxEdit()
         {
             Combo.SelectedIndexChanged += (s, e) =>
             {
                 if (!sync) { value = SelectedItem?.Value; RaiseEditValueChanged(); }
-                SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+                if (!quiet) SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
             };
         }
         protected override RepositoryItem CreateProperties() { return new RepositoryItemImageComboBox(); }
         public new RepositoryItemImageComboBox Properties { get { return (RepositoryItemImageComboBox)base.Properties; } }
         protected override IList SourceItems { get { return Properties.Items; } }
         protected override int SourceVersion { get { return Properties.Items.Version; } }
-        protected override void OnItemsRebuilt(string oldText) { Select(); }
-        void Select()
+        protected override void OnItemsRebuilt(string oldText) { quiet = true; SyncSelection(); quiet = false; }
+        void SyncSelection()
         {
             sync = true;
             int i = Properties.Items.IndexOf(Properties.Items.GetItem(value));
             if (Combo.SelectedIndex != i) Combo.SelectedIndex = i;
             sync = false;
         }
-        public override object EditValue { get { return value; } set { if (ValuesEqual(this.value, value) && Equals(SelectedItem?.Value, value)) return; this.value = value; Select(); RaiseEditValueChanged(); } }
+        public override object EditValue { get { return value; } set { bool changed = !Equals(this.value, value); this.value = value; SyncSelection(); if (changed) RaiseEditValueChanged(); } }
         public override string Text
         {
             get { var i = SelectedItem; return i != null ? i.Description ?? "" : value == null ? "" : value.ToString(); }
@@ -412,8 +421,8 @@ namespace DevExpress.XtraEditors
     /// <summary>A text box whose drop-down lists check boxes; EditValue is the checked values joined by ", ", Text their descriptions.</summary>
     public class CheckedComboBoxEdit : ButtonEdit
     {
+        protected override bool ValueIsText { get { return false; } }
         object value;
-        public CheckedComboBoxEdit() { Inner.Click += (s, e) => ShowDropDown(); }
         protected override RepositoryItem CreateProperties() { return new RepositoryItemCheckedComboBoxEdit(); }
         public new RepositoryItemCheckedComboBoxEdit Properties { get { return (RepositoryItemCheckedComboBoxEdit)base.Properties; } }
         public override object EditValue { get { return value ?? ""; } set { this.value = value; CheckFromValue(); RaiseEditValueChanged(); } }
@@ -427,7 +436,12 @@ namespace DevExpress.XtraEditors
             ShowText();
         }
         void ShowText() { Inner.Text = string.Join(", ", Checked().Select(i => i.Description ?? Convert.ToString(i.Value))); }
-        protected override void ApplyProperties() { base.ApplyProperties(); if (Properties != null) CheckFromValue(); }
+        protected override void ApplyProperties()
+        {
+            base.ApplyProperties();
+            if (Properties == null) return;
+            if (value == null) { value = string.Join(", ", Checked().Select(i => i.Value)); ShowText(); } else CheckFromValue();
+        }
         protected override void OnEditorButtonClick(EditorButton button) { ShowDropDown(); }
         void ShowDropDown()
         {
@@ -450,7 +464,7 @@ namespace DevExpress.XtraEditors
     public class CheckEdit : BaseEdit
     {
         object value;
-        bool sync;
+        bool sync, quiet;
         protected override RepositoryItem CreateProperties() { return new RepositoryItemCheckEdit(); }
         protected override Control CreateInner()
         {
@@ -458,6 +472,7 @@ namespace DevExpress.XtraEditors
             c.CheckedChanged += (s, e) =>
             {
                 if (!sync) value = c.Checked ? Properties.ValueChecked : Properties.ValueUnchecked;
+                if (quiet) return;
                 CheckedChanged?.Invoke(this, EventArgs.Empty);
                 RaiseEditValueChanged();
             };
@@ -475,7 +490,9 @@ namespace DevExpress.XtraEditors
             base.ApplyProperties();
             if (Properties == null) return;
             Box.Text = Properties.Caption;
+            quiet = true;
             if (value != null) Sync();
+            quiet = false;
         }
     }
     /// <summary>An on/off switch (a check box captioned OnText/OffText); IsOn, Toggled.</summary>
@@ -538,22 +555,23 @@ namespace DevExpress.XtraEditors
         public override object EditValue
         {
             get { return value; }
-            set { this.value = value; Select(Properties.Items.ToList().FindIndex(i => ValuesEqual(i.Value, value)), false); }
+            set { this.value = value; SelectAt(Properties.Items.ToList().FindIndex(i => ValuesEqual(i.Value, value)), false, true); }
         }
         public override string Text { get { return value == null ? "" : value.ToString(); } set { EditValue = value; } }
         public int SelectedIndex
         {
             get { return index; }
-            set { Select(value, true); }
+            set { SelectAt(value, true, true); }
         }
         public event EventHandler SelectedIndexChanged;
-        void Select(int i, bool takeValue)
+        void SelectAt(int i, bool takeValue, bool notify)
         {
             if (i >= Properties.Items.Count) i = -1;
             if (takeValue) value = i >= 0 ? Properties.Items[i].Value : null;
             bool changed = i != index;
             index = i;
             for (int k = 0; k < Inner.Controls.Count; k++) ((RadioButton)Inner.Controls[k]).Checked = k == i;
+            if (!notify) return;
             if (changed) SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
             RaiseEditValueChanged();
         }
@@ -570,11 +588,11 @@ namespace DevExpress.XtraEditors
             {
                 int at = k;
                 var r = new RadioButton { Text = p.Items[k].Description, AutoCheck = false };
-                r.Click += (s, e) => { Select(at, true); OnClick(e); };
+                r.Click += (s, e) => { SelectAt(at, true, true); OnClick(e); };
                 Inner.Controls.Add(r);
             }
             index = -1;
-            EditValue = value;
+            SelectAt(p.Items.ToList().FindIndex(i => ValuesEqual(i.Value, value)), false, false);
             Arrange();
         }
         void Arrange()
@@ -655,6 +673,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public class OpenLinkEventArgs : EventArgs
     {
+        public OpenLinkEventArgs() { }
         public OpenLinkEventArgs(object editValue) { EditValue = editValue; }
         public object EditValue { get; set; }
         public bool Handled { get; set; }

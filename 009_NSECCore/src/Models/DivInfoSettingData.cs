@@ -15,8 +15,7 @@ namespace NSEC.Core.Models
 	public class DivInfoSettingData
 	{
 		/// <summary>
-		/// Returns null when the query fails. divId must parse as an integer, or Convert.ToInt32
-		/// throws before the try block is entered.
+		/// Returns null when the query fails.
 		/// </summary>
 		public static DataSet GetDeptInfo(string divId)
 		{
@@ -24,7 +23,7 @@ namespace NSEC.Core.Models
 			DataSet dataSet = new DataSet();
 			using (MySqlCommand mySqlCommand = new MySqlCommand("SELECT * FROM tbl_dept WHERE id = @id", connection))
 			{
-				mySqlCommand.Parameters.AddWithValue("@id", Convert.ToInt32(divId));
+				mySqlCommand.Parameters.AddWithValue("@id", divId);
 				try
 				{
 					connection.Open();
@@ -58,9 +57,7 @@ namespace NSEC.Core.Models
 				mySqlCommand.Parameters.AddWithValue("@note", note);
 				mySqlCommand.Parameters.AddWithValue("@phone", phone);
 				mySqlCommand.Parameters.AddWithValue("@date", ServerInfo.GetInstance().GetServerTime());
-				// Conversion happens outside the try block, so a non-numeric divid throws to the
-				// caller instead of returning 1.
-				mySqlCommand.Parameters.AddWithValue("@id", Convert.ToInt32(divid));
+				mySqlCommand.Parameters.AddWithValue("@id", divid);
 				try
 				{
 					connection.Open();
@@ -80,8 +77,7 @@ namespace NSEC.Core.Models
 		public static int tblDeptInsert(string deptManager, string deptName, string note, string phone)
 		{
 			int result = 1;
-			// The new id is an uppercase hyphenated GUID, while the update and read methods
-			// convert the id to an integer.
+			// The new id is an uppercase hyphenated GUID.
 			string text = Guid.NewGuid().ToString("D").ToUpper();
 			MySqlConnection connection = DataCon.GetConnection();
 			using (MySqlCommand mySqlCommand = new MySqlCommand("INSERT INTO tbl_dept(id, dept_manager, dept_name, insert_date, note, phone, update_date) VALUES(@id, @deptManager, @deptName, @date, @note, @phone, @date)", connection))

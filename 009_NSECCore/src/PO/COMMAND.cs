@@ -6,7 +6,7 @@ namespace NSEC.Core.PO
     /// Sequential layout gives short, short, uint: 8 bytes with natural alignment.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public struct COMMAND
+    public partial struct COMMAND
     {
         public short version;
         public short command;

@@ -21,13 +21,16 @@ namespace NSEC.Core.PO
         NewMessage,
         Deapp,
         Down,
-        Upload
+        Upload,
+        推送,
+        标签预警
     }
 
     public enum PopupsImage
     {
         Info,
         Warning,
-        Critical
+        Critical,
+        情报弹窗
     }
 }

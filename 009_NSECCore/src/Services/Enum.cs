@@ -9,7 +9,13 @@ namespace NSEC.Core.Services
         Partner1,
         Partner2,
         Partner3,
-        Official
+        Official,
+        Officially = Official,
+        Alpha,
+        Beta,
+        Eval,
+        Free,
+        NA
     }
 
     public enum ClientConnectionType

@@ -149,6 +149,7 @@ namespace NSEC.Core.Services
 							this.latestPopup.uid = alertInfo.uid;
 							this.latestPopup.content = alertInfo.message;
 							this.latestPopup.type = PopusType.NewMessage;
+							NSEC.Core.Models.Others.Popups.GetInstance().AddPopups(this.latestPopup);
 						}
 					}
 				}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using NSEC.Core.Services;
 namespace EvleBex.NSec.Core.Services {
     /// <summary>
     /// Before activation it is in the Trial state, with Count 10 and no modules.

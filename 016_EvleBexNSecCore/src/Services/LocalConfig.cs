@@ -68,6 +68,11 @@ namespace EvleBex.NSec.Core.Services
             return ret;
         }
 
+        public String ServIP
+        {
+            get { return GetServIP(); }
+        }
+
         //取得本机服务器IP
         public String GetServIP()
         {

@@ -4,7 +4,9 @@ namespace NSEC.Core.Models.Common
 	{
 		Default,
 		Insert,
-		Update
+		Update,
+		// 各编辑窗口新建策略时的写法，均为插入
+		Enabled = Insert, Setting = Insert, 编辑 = Insert, normal = Insert, Dlp = Insert, Plan = Insert, FilterModify = Insert
 	}
 
     /// <summary>
@@ -33,6 +35,8 @@ namespace NSEC.Core.Models.Common
 	{
 		Both,
 		Nis,
-		Des
+		Des,
+		// 选择终端时的写法：通用授权终端
+		Pc = Nis, Computer = Nis, Employee = Nis
 	}
 }

@@ -82,7 +82,8 @@ namespace NSEC.Core.Models.Operations
     public enum DisType
     {
         Default,
-        Debugging
+        Debugging,
+        Software
     }
 
     /// <summary>

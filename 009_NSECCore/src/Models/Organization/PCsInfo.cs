@@ -4,7 +4,6 @@ using System.Xml;
 using NSEC.Core.Models.Common;
 using NSEC.Core.Services;
 using NSEC.Core.Util;
-using NSEC.Core.Util.JSON;
 using NSEC.Util;
 
 namespace NSEC.Core.Models.Organization

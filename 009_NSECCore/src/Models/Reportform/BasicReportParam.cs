@@ -195,7 +195,7 @@ namespace NSEC.Core.Models.Reportform
                 NSTP_PARA para = new NSTP_PARA
                 {
                     encode = true,
-                    resCompType = CompressionType.CompressionZlib
+                    resCompType = NSEC.Util.CompressionType.CompressionZlib
                 };
 
                 isSuccess = NSTP.TSDownloadFileToFile("\\static\\data\\imstat.db", DbFile, para);

@@ -7,6 +7,7 @@ using System.Net.Sockets;
 using System.Xml;
 using System.Runtime.InteropServices;
 using EvleBex.NSec.Core.PO;
+using NSEC.Core.PO;
 using EvleBex.NSec.Core.Util;
 
 namespace EvleBex.NSec.Core.Models.MaintainCenter

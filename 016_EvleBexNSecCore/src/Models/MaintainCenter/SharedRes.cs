@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Xml;
 using EvleBex.NSec.Core.PO;
+using NSEC.Core.PO;
 using EvleBex.NSec.Core.Util;
 
 namespace EvleBex.NSec.Core.Models.MaintainCenter

@@ -1,0 +1,49 @@
+using System;
+using System.Diagnostics;
+using System.Xml;
+
+namespace NSEC.Core.Util
+{
+    /// <summary>
+    /// 公用类（EvleBex.NSec.Core.Util.Common 的新名字：继承其 AttributesZero、ConvertTime、GetFlowData 等）
+    /// </summary>
+    public class CommonUtil : EvleBex.NSec.Core.Util.Common
+    {
+        public static string IsNullAttributes(XmlNode node)
+        {
+            return isNullAttributes(node);
+        }
+
+        public static string IsNullAttributes(XmlNode node, string defaultValue)
+        {
+            return node == null ? defaultValue : node.Value;
+        }
+
+        /// <summary>
+        /// 数据库空值取空串
+        /// </summary>
+        public static string GetNullDbValue(object value)
+        {
+            return value == null || value == DBNull.Value ? string.Empty : value.ToString();
+        }
+
+        /// <summary>
+        /// 数据库空值取 0
+        /// </summary>
+        public static int GetDbZero(object value)
+        {
+            return value == null || value == DBNull.Value ? 0 : Convert.ToInt32(value);
+        }
+
+        /// <summary>
+        /// 执行命令行并等待结束
+        /// </summary>
+        public static void RunCmd(string command)
+        {
+            using (Process p = Process.Start(new ProcessStartInfo("cmd.exe", "/c \"" + command + "\"") { UseShellExecute = false, CreateNoWindow = true }))
+            {
+                p.WaitForExit();
+            }
+        }
+    }
+}
