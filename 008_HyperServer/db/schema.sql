@@ -394,3 +394,6 @@ CREATE TABLE IF NOT EXISTS tbl_dlp_apprule (
   sha256 TEXT, sha256_official TEXT, control_attributes TEXT, validation_type INT NOT NULL DEFAULT 0,
   official INT NOT NULL DEFAULT 0, update_date DATETIME
 ) DEFAULT CHARSET=utf8mb4;
+
+-- 初始管理员（登录窗口提示：初始用户名和密码为 admin）
+INSERT IGNORE INTO tbl_admin (id, name, password, super_admin, create_date) VALUES (1, 'admin', MD5('admin'), 1, NOW());

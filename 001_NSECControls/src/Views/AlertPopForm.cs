@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using System.Drawing;
 using DevExpress.XtraBars.Alerter;
+using AlertInfo = DevExpress.XtraBars.Alerter.AlertInfo;
 using NSEC.Controls.Views;
 using NSEC.Controls.Properties;
 using System.Media;

@@ -1,3 +1,5 @@
+using FenroVo.Views.HomeWidget;
+
 namespace FenroVo.Views
 {
     partial class MainPage
@@ -29,12 +31,12 @@ namespace FenroVo.Views
         private void InitializeComponent()
         {
             this.tlpMainPage = new System.Windows.Forms.TableLayoutPanel();
-            this.gcAuth = new FenroVo.Views.NewsCenter();
-            this.gcNetTraffic = new FenroVo.Views.NetTraffic();
-            this.gcDeploy = new FenroVo.Views.DeployStatus();
-            this.gcMessage = new FenroVo.Views.MsgCenter();
-            this.gcNews = new FenroVo.Views.SafeNews();
-            this.techServiceMain1 = new FenroVo.Views.TechServiceMain();
+            this.gcAuth = new FenroVo.Views.HomeWidget.NewsCenter();
+            this.gcNetTraffic = new FenroVo.Views.HomeWidget.NetTraffic();
+            this.gcDeploy = new FenroVo.Views.HomeWidget.DeployStatus();
+            this.gcMessage = new FenroVo.Views.HomeWidget.MsgCenter();
+            this.gcNews = new FenroVo.Views.HomeWidget.SafeNews();
+            this.techServiceMain1 = new FenroVo.Views.HomeWidget.TechServiceMain();
             this.tlpMainPage.SuspendLayout();
             this.SuspendLayout();
             // 

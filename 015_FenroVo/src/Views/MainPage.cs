@@ -1,5 +1,5 @@
 using System.Windows.Forms; 
-using EvleBex.NSec.Controls;
+using NSEC.Controls;
 
 namespace FenroVo.Views
 {

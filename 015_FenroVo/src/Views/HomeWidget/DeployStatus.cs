@@ -9,7 +9,7 @@ using DevExpress.XtraCharts;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 
-using EvleBex.NSec.Controls;
+using NSEC.Controls;
 using EvleBex.NSec.Core.Services;
 
 namespace FenroVo.Views.HomeWidget

@@ -5,7 +5,7 @@ using FenroVo.Views.Others;
 
 namespace FenroVo.Views.HomeWidget
 {
-    public class NewsCenter : EvleBex.NSec.Controls.BaseModule
+    public class NewsCenter : NSEC.Controls.BaseModule
     {
         private IContainer components;
         private DevExpress.XtraEditors.GroupControl gcNews;

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using EvleBex.NSec.Controls;
+using NSEC.Controls;
 using FenroVo.Models;
 using FenroVo.Tools;
 

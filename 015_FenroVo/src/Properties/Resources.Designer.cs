@@ -1,0 +1,34 @@
+namespace FenroVo.Properties
+{
+    /// <summary>
+    /// 强类型资源类（Resources.resx）
+    /// </summary>
+    internal class Resources
+    {
+        private static global::System.Resources.ResourceManager resourceMan;
+        private static global::System.Globalization.CultureInfo resourceCulture;
+
+        internal static global::System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if (resourceMan == null)
+                {
+                    resourceMan = new global::System.Resources.ResourceManager("FenroVo.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+
+        internal static global::System.Globalization.CultureInfo Culture
+        {
+            get { return resourceCulture; }
+            set { resourceCulture = value; }
+        }
+
+        internal static global::System.Drawing.Bitmap ball
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("ball", resourceCulture); }
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using System.Collections;
+using System.Xml;
+using NSEC.Core.PO;
+using NSEC.Core.Services;
+
+namespace EvleBex.NSec.Core.Services
+{
+    /// <summary>
+    /// 终端池（按部门组织的终端信息），取自 TerminalPool
+    /// </summary>
+    public class ComputerPool
+    {
+        private static ComputerPool instance;
+
+        private ComputerPool() { }
+
+        public static ComputerPool GetInstance()
+        {
+            return instance ?? (instance = new ComputerPool());
+        }
+
+        /// <summary>
+        /// deptDtoes/deptDto(id, deptName, computerDtos(uId, userName, pcActiveStatus)...)
+        /// </summary>
+        public XmlDocument AllComputerInfo
+        {
+            get
+            {
+                XmlDocument doc = new XmlDocument();
+                XmlElement root = (XmlElement)doc.AppendChild(doc.CreateElement("deptDtoes"));
+                Hashtable depts = new Hashtable();
+                foreach (Terminal t in TerminalPool.GetInstance().GetAllComputers())
+                {
+                    XmlElement dept = depts[t.deptID] as XmlElement;
+                    if (dept == null)
+                    {
+                        dept = (XmlElement)root.AppendChild(doc.CreateElement("deptDto"));
+                        Append(dept, "id", t.deptID);
+                        Append(dept, "deptName", t.deptName);
+                        depts[t.deptID] = dept;
+                    }
+                    XmlElement pc = (XmlElement)dept.AppendChild(doc.CreateElement("computerDtos"));
+                    Append(pc, "uId", t.uid);
+                    Append(pc, "userName", t.userName);
+                    Append(pc, "pcActiveStatus", t.status.ToString());
+                }
+                return doc;
+            }
+        }
+
+        private static void Append(XmlElement parent, string name, string text)
+        {
+            parent.AppendChild(parent.OwnerDocument.CreateElement(name)).InnerText = text;
+        }
+    }
+}
