@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Xml;
 using NSEC.Core.PO;
 
 namespace NSEC.Core.Services
@@ -32,6 +33,40 @@ namespace NSEC.Core.Services
                 }
                 return ht;
             }
+        }
+
+        /// <summary>
+        /// deptDtoes/deptDto(id, deptName, computerDtos(uId, userName, pcActiveStatus)...)
+        /// </summary>
+        public XmlDocument AllComputerInfo
+        {
+            get
+            {
+                XmlDocument doc = new XmlDocument();
+                XmlElement root = (XmlElement)doc.AppendChild(doc.CreateElement("deptDtoes"));
+                Hashtable depts = new Hashtable();
+                foreach (Terminal t in TerminalPool.GetInstance().GetAllComputers())
+                {
+                    XmlElement dept = depts[t.deptID] as XmlElement;
+                    if (dept == null)
+                    {
+                        dept = (XmlElement)root.AppendChild(doc.CreateElement("deptDto"));
+                        Append(dept, "id", t.deptID);
+                        Append(dept, "deptName", t.deptName);
+                        depts[t.deptID] = dept;
+                    }
+                    XmlElement pc = (XmlElement)dept.AppendChild(doc.CreateElement("computerDtos"));
+                    Append(pc, "uId", t.uid);
+                    Append(pc, "userName", t.userName);
+                    Append(pc, "pcActiveStatus", t.status.ToString());
+                }
+                return doc;
+            }
+        }
+
+        private static void Append(XmlElement parent, string name, string text)
+        {
+            parent.AppendChild(parent.OwnerDocument.CreateElement(name)).InnerText = text;
         }
     }
 }

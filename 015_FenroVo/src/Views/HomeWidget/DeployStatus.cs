@@ -10,7 +10,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 
 using NSEC.Controls;
-using EvleBex.NSec.Core.Services;
+using NSEC.Core.Services;
 
 namespace FenroVo.Views.HomeWidget
 {
