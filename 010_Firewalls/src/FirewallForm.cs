@@ -379,7 +379,7 @@ namespace Firewalls
                 // The new policy goes under key 0, next to the trimmed policies, so one
                 // UpdatePolicy call saves them all.
                 htPolicy[0] = policyInfo;
-                intFlg = CommonMonitorPolicyData.UpdatePolicy(htPolicy);
+                intFlg = CommonMonitorPolicyData.UpdatePolicy(htPolicy, null, null);
             }
 
             //策略发布通知

@@ -64,6 +64,15 @@ namespace FenroVo
         /// </summary>
         public void ButtonDown(BarItem button, Type type)
         {
+            //对话框（不在内容区显示的单一设置）：以模式窗口打开
+            if (typeof(Form).IsAssignableFrom(type))
+            {
+                using (Form form = (Form)Activator.CreateInstance(type))
+                {
+                    form.ShowDialog();
+                }
+                return;
+            }
             downedButton = button;
             BaseModule view = GetContentView(type).View;
             //先卸下原视图（它的 Invalidated 见到 Parent==null 时回收资源），再放入新视图

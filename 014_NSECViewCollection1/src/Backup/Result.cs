@@ -16,6 +16,10 @@ namespace NSEC.View.Collection1.Backup
         /// <summary>
         /// 无
         /// </summary>
-        none
+        none,
+        /// <summary>
+        /// 错误（BackupForm 的写法）
+        /// </summary>
+        fail = error
     }
 }

@@ -4,7 +4,7 @@ using System.Text;
 using System.Xml;
 using NSEC.Core.Services;
 
-namespace NSEC.View.Collection1.SecurityState
+namespace NSEC.View.Collection1.SecurityState.Model
 {
     /// <summary>
     /// 防病毒软件

@@ -26,6 +26,16 @@ namespace FenroVo.Properties
             set { resourceCulture = value; }
         }
 
+        internal static global::System.Drawing.Bitmap accountviewinfo
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("accountviewinfo", resourceCulture); }
+        }
+
+        internal static global::System.Drawing.Bitmap no_key
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("no_key", resourceCulture); }
+        }
+
         internal static global::System.Drawing.Bitmap ball
         {
             get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("ball", resourceCulture); }

@@ -1,6 +1,7 @@
 namespace FenroVo.Views.PolicyMon
 {
     using DevExpress.XtraEditors;
+    using NSEC.Controls;
     using NSEC.Core;
     using NSEC.Core.Models.Common;
     using NSEC.Core.Models.DesktopManagement;
@@ -100,7 +101,7 @@ namespace FenroVo.Views.PolicyMon
                         {
                             continue;
                         }
-                        Computer computer = ComputerPool.GetInstance().GetComputer(item);
+                        Terminal computer = ComputerPool.GetInstance().GetComputer(item);
                         if (computer == null)
                         {
                             continue;
@@ -140,7 +141,7 @@ namespace FenroVo.Views.PolicyMon
                     selectedUid.AddRange(data.UidList);
                 }
             }
-            var fm = new FenroVo.Views.CommonControls.UserPolicyForm(ref this._userConBasic, selectedUid);
+            var fm = new NSEC.Controls.Views.UserPolicyForm(ref this._userConBasic, selectedUid);
             fm.ShowDialog();
             if (this._userConBasic.Count > 0)
             {
@@ -291,7 +292,7 @@ namespace FenroVo.Views.PolicyMon
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
             this.pcToggle = new DevExpress.XtraEditors.PanelControl();
             this.tsIsOpenMon = new DevExpress.XtraEditors.ToggleSwitch();
-            this.slSelectUser = new FenroVo.Views.PolicyMon.SelfLink();
+            this.slSelectUser = new NSEC.Controls.SelfLink();
             this.splitter1 = new System.Windows.Forms.Splitter();
             this.sbOk = new DevExpress.XtraEditors.SimpleButton();
             this.lcDes = new DevExpress.XtraEditors.LabelControl();

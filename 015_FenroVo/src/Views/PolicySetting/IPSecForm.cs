@@ -380,7 +380,7 @@ namespace FenroVo.Views.PolicySetting
                     // from _htItem.
                     htable[0] = t2;
 
-                    num = CommonMonitorPolicyData.UpdatePolicy(htable);
+                    num = CommonMonitorPolicyData.UpdatePolicy(htable, null, null);
                     if (num > 0)
                     {
                         // Only the endpoints of the new policy are notified, and only when the
@@ -436,7 +436,7 @@ namespace FenroVo.Views.PolicySetting
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.beFile = new DevExpress.XtraEditors.ButtonEdit();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
-            this.ssWait = new DevExpress.XtraSplashScreen.SplashScreenManager(this, typeof(FenroVo.Views.Setting.Wait1Form), true, true);
+            this.ssWait = new DevExpress.XtraSplashScreen.SplashScreenManager(this, typeof(FenroVo.Views.Others.ProgressForm), true, true);
             this.dxvpMsg = new DevExpress.XtraEditors.DXErrorProvider.DXValidationProvider();
             ((System.ComponentModel.ISupportInitialize)(this.panelControl1)).BeginInit();
             this.panelControl1.SuspendLayout();

@@ -293,7 +293,7 @@ namespace FenroVo.Views.PolicySetting
                 // they are written in the same UpdatePolicy call.
                 hsData[0] = data;
 
-                result = CommonMonitorPolicyData.UpdatePolicy(hsData);
+                result = CommonMonitorPolicyData.UpdatePolicy(hsData, null, null);
                 op = Singleton.NewEvent("新建 {0} 策略应用于 {1} 个终端", "移动存储加密", uids.Count.ToString());
             }
 

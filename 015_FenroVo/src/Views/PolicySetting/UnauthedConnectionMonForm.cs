@@ -134,7 +134,7 @@ namespace FenroVo.Views.PolicySetting
 
         private void slSelectUser_OpenLink(object sender, OpenLinkEventArgs e)
         {
-            var frm = new UserSelectForm(ref userConBasic, UserType.Computer);
+            var frm = new UserPolicyForm(ref userConBasic, UserType.Computer);
             frm.ShowDialog();      // 显示为对话框
             if (userConBasic.Count > 0)
             {
