@@ -7,6 +7,7 @@ using System.Text;
 using System.Xml;
 using Common.PO;
 using Common.Service;
+using NSEC.Util;
 using ServerCore.PO;
 using HyperServer.PO;
 using HyperServer.Dao;
@@ -117,6 +118,7 @@ namespace HyperServer.TCPServer.RequestHandler.Manager
             foreach (XmlNode node in Load(req).SelectNodes("terminal"))
             {
                 ClientSession session = ClientSessionPool.GetInstance().GetSession(((XmlElement)node).GetAttribute("uid"));
+                Logger.Log(LOG_LEVEL.INFO, "ClientNotify", ((XmlElement)node).GetAttribute("uid") + " mask " + ((XmlElement)node).GetAttribute("mask") + (session == null ? " (offline)" : ""));
                 if (session != null)
                 {
                     session.SetMark(int.Parse(((XmlElement)node).GetAttribute("mask")));
