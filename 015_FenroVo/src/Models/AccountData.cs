@@ -3,6 +3,8 @@ using System.Data;
 using MySql.Data.MySqlClient;
 using EvleBex.NSec.Core.Services;
 using EvleBex.NSec.Core.Util;
+using NSEC.Core.Services;
+using NSEC.Core.Util;
 
 namespace FenroVo.Models
 {
@@ -71,7 +73,7 @@ namespace FenroVo.Models
                 }
                 else if (string.IsNullOrEmpty(name) && !string.IsNullOrEmpty(password))
                 {
-                    cmd.Parameters.AddWithValue("@password", FenroVo.Models.ViewModels.Logon.GetMD5(password));
+                    cmd.Parameters.AddWithValue("@password", NSEC.Core.Models.Others.Logon.GetMD5(password));
                 }
 
                 try
@@ -110,7 +112,7 @@ namespace FenroVo.Models
             using (MySqlCommand cmd = new MySqlCommand(strSql, con))
             {
                 cmd.Parameters.AddWithValue("@name", name);
-                cmd.Parameters.AddWithValue("@password", FenroVo.Models.ViewModels.Logon.GetMD5(password));
+                cmd.Parameters.AddWithValue("@password", NSEC.Core.Models.Others.Logon.GetMD5(password));
                 cmd.Parameters.AddWithValue("@date", ServerInfo.GetInstance().GetServerTime());
 
                 try

@@ -5,6 +5,7 @@ using EvleBex.NSec.Core.Util;
 using System.Threading;
 using EvleBex.NSec.Core.Services;
 using System.Text;
+using NSEC.Util;
 
 namespace FenroVo.Models
 {
@@ -110,13 +111,7 @@ namespace FenroVo.Models
                 doc.Save(strPath);
                 if (LocalConfig.GetInstance().IsTinyServer())
                 {
-                    TSClient.TSUploadFile(strPath, "\\static\\config\\config.xml");
-                }
-                else
-                {
-                    String strURL = EvleBex.NSec.Core.Services.Helper.GetHttpUrl();
-                    String strParam = String.Format("{0}/rest/upload/config", strURL);
-                    HttpHelper.UploadFile(strParam, strPath);
+                    NSTP.TSUploadFile(strPath, "\\static\\config\\config.xml");
                 }
             }
             catch(Exception ex)
@@ -141,28 +136,10 @@ namespace FenroVo.Models
 
             if (LocalConfig.GetInstance().IsTinyServer())
             {
-                byte[] data = TSClient.TSDownloadFileToBuffer("\\static\\config\\config.xml", CompressionType.Clear);
+                byte[] data = NSTP.TSDownloadFileToBuffer("\\static\\config\\config.xml", new NSTP_PARA());
                 if (data != null)
                 {
                     strConfig = Encoding.UTF8.GetString(data);
-                }
-            }
-            else
-            {
-                string strURL = EvleBex.NSec.Core.Services.Helper.GetHttpUrl();
-
-                RequestItem item = new RequestItem
-                {
-                    URL = String.Format("{0}/static/config/config.xml", strURL),
-                    ContentType = "application/xml"
-                };
-
-                HttpHelper http = new HttpHelper();
-                ResponseItem response = http.Request(item);
-
-                if (response.StatusCode == System.Net.HttpStatusCode.OK)
-                {
-                    strConfig = response.Html;
                 }
             }
 
@@ -326,13 +303,7 @@ namespace FenroVo.Models
             {
                 if (LocalConfig.GetInstance().IsTinyServer())
                 {
-                    ret = EvleBex.NSec.Core.Util.TSClient.TSUploadFile(filePath, "\\app\\update\\Update.zip");
-                }
-                else
-                {
-                    string strURL = EvleBex.NSec.Core.Services.Helper.GetHttpUrl();
-                    string strParam = String.Format("{0}/rest/upload/upgrade", strURL);
-                    ret = EvleBex.NSec.Core.Util.HttpHelper.UploadFile(strParam, filePath);
+                    ret = NSTP.TSUploadFile(filePath, "\\app\\update\\Update.zip");
                 }
 
             }

@@ -43,7 +43,7 @@ namespace NSEC.Core.Models.Others
             return null;
         }
 
-        private static string GetMD5(string text)
+        public static string GetMD5(string text)
         {
             StringBuilder sb = new StringBuilder();
             using (MD5 md5 = MD5.Create())

@@ -8,7 +8,6 @@ using NSEC.Core.PO;
 using NSEC.Core.Util;
 using DevExpress.XtraBars.Docking2010;
 using NSEC.Core.Models;
-using NSEC.Core.Security.Authorization;
 using NSEC.Core.Services;
 
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using MySql.Data.MySqlClient;
-using NSEC.Core.AppProfile;
+using static NSEC.Core.AppProfile;
 using NSEC.Core.Services;
 using NSEC.Core.Util;
 

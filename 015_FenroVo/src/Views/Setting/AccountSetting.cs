@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using EvleBex.NSec.Core.PO;
-using EvleBex.NSec.Core.Models;
-using EvleBex.NSec.Core;
-using EvleBex.NSec.Controls;
+using NSEC.Core.PO;
+using FenroVo.Models;
+using NSEC.Core;
+using NSEC.Controls;
+using NSEC.Core2.ReportForm;
 
 
 namespace FenroVo.Views.Setting
@@ -22,14 +24,23 @@ namespace FenroVo.Views.Setting
 
         private void InitData()
         {
-            var accountList = EvleBex.NSec.Core.Models.AccountSetting.GetAdminyData();
+            //管理员列表（tbl_admin 的 id、name）
+            var accountList = new List<AccountInfo>();
+            DataSet ds = new AccountData().GetAdminyData();
+            if (ds != null)
+            {
+                foreach (DataRow row in ds.Tables[0].Rows)
+                {
+                    accountList.Add(new AccountInfo { id = row["id"].ToString(), name = row["name"].ToString() });
+                }
+            }
 
             //标记优先级
             foreach (AccountInfo a in accountList)
             {
                 // The signed-in account gets priority 0 and image "1", which the image column maps
                 // to the employee icon. Every other account gets "0", which shows no icon.
-                if (a.id == Convert.ToInt32(AppProfile.Token.ID))
+                if (a.id == AppProfile.Token.ID)
                 {
                     a.priority = 0;
                     a.image = "1";
@@ -99,12 +110,12 @@ namespace FenroVo.Views.Setting
             int fousRow = this.gvUser.FocusedRowHandle;
             string an = this.gvUser.GetFocusedRowCellValue("name").ToString();
 
-            // The account is deleted by its name, not its id.
-            if (!EvleBex.NSec.Core.Models.AccountSetting.DeleteAccount(an))
+            if (new AccountData().tblAdminDelete(Convert.ToInt32(this.gvUser.GetFocusedRowCellValue("id"))) != 0)
             {
                 DevExpress.XtraEditors.XtraMessageBox.Show("数据库更新失败！", "错误", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return;
             }
+            InternalLog.SendInternalLog(new InternalLogData { Type = InternalType.AdminDelete, Uid = AppProfile.Token.ID, Message = string.Format("删除管理员 {0}", an) });
 
             // The row is removed from the grid only after the database delete succeeds, so no
             // reload is needed.

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using EvleBex.NSec.Controls;
+using NSEC.Controls;
 using DevExpress.XtraEditors;
-using EvleBex.NSec.Core.Models;
+using FenroVo.Models;
 using System.Drawing;
 
 namespace FenroVo.Views.Setting

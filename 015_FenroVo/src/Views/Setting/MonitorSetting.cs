@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using EvleBex.NSec.Core;
-using EvleBex.NSec.Controls;
+using NSEC.Controls;
 using DevExpress.XtraEditors;
-using EvleBex.NSec.Core.Models;
+using FenroVo.Models;
 
 namespace FenroVo.Views.Setting
 {

@@ -1,12 +1,13 @@
 using System;
 using System.Windows.Forms;
-using EvleBex.NSec.Core.Models;
+using FenroVo.Models;
+using NSEC.Core.Models.Others;
 using DevExpress.LookAndFeel;
 using Microsoft.Win32;
 
 namespace FenroVo.Views.Setting
 {
-	public partial class Normal : EvleBex.NSec.Controls.BaseModule
+	public partial class Normal : NSEC.Controls.BaseModule
 	{
 		private const string strValueName = "FenroVo";
         private Experience ex;

@@ -4,12 +4,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SystemClass = System.Convert;
-using EvleBex.NSec.Core.Models;
+using FenroVo.Models;
 using EvleBex.NSec.Core.Util;
 
 namespace FenroVo.Views.Setting
 {
-    public class PowerSaving : EvleBex.NSec.Controls.BaseModule
+    public class PowerSaving : NSEC.Controls.BaseModule
     {
         private string Monitor;
         private string Sleep;
