@@ -9,6 +9,11 @@ namespace NSEC.Controls
     public class BaseModule : UserControl
     {
         /// <summary>
+        /// 缩放比例（设计器设置）
+        /// </summary>
+        public float ZoomFactor { get; set; } = 1F;
+
+        /// <summary>
         /// 把内容区面板交给视图（视图放入面板之前调用）
         /// </summary>
         public virtual void Panel(PanelControl panel)

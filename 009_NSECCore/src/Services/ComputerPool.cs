@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using System.Xml;
 using NSEC.Core.PO;
 
@@ -33,6 +34,35 @@ namespace NSEC.Core.Services
                 }
                 return ht;
             }
+        }
+
+        /// <summary>
+        /// 终端uid → Terminal
+        /// </summary>
+        public Hashtable UserInfo
+        {
+            get
+            {
+                Hashtable ht = new Hashtable();
+                foreach (Terminal t in TerminalPool.GetInstance().GetAllComputers())
+                {
+                    ht[t.uid] = t;
+                }
+                return ht;
+            }
+        }
+
+        /// <summary>
+        /// 没有该终端时返回 null
+        /// </summary>
+        public Terminal GetComputer(string uid)
+        {
+            return TerminalPool.GetInstance().GetComputer(uid);
+        }
+
+        public List<Terminal> GetNormalComputers()
+        {
+            return TerminalPool.GetInstance().GetNormalComputers();
         }
 
         /// <summary>

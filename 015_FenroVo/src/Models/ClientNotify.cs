@@ -1,6 +1,8 @@
 using System.Text;
 using System.Collections.Generic;
 using System.Xml;
+using System.IO;
+using NSEC.Util;
 using EvleBex.NSec.Core.Util;
 using EvleBex.NSec.Core.Services;
 
@@ -40,10 +42,10 @@ namespace FenroVo.Models
             // caller gets no indication.
             try
             {
-                TSRequest tsTemp = new TSRequest();
+                NSTPRequest tsTemp = new NSTPRequest();
                 tsTemp.cmd = 15;
-                tsTemp.buffer = Encoding.UTF8.GetBytes(data);
-                TSClient.TSSendRequest(tsTemp);
+                tsTemp.stream = new MemoryStream(Encoding.UTF8.GetBytes(data));
+                NSTP.TSSendRequest(tsTemp);
             }
             catch
             {}

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using MySql.Data.MySqlClient;
 using System.Data;
+using NSEC.Core.Util;
+using NSEC.Core.Services;
 
 namespace FenroVo.Models
 {

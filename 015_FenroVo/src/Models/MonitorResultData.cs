@@ -2,6 +2,7 @@ using System;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
 using System.Data;
+using NSEC.Core.Util;
 
 namespace FenroVo.Models
 {

@@ -2,6 +2,8 @@ using System;
 using System.Data;
 using System.Globalization;
 using System.Xml;
+using EvleBex.NSec.Core.Util;
+using NSEC.Core.Models;
 
 namespace FenroVo.Models
 {
@@ -15,7 +17,7 @@ namespace FenroVo.Models
         public DataTable GetUserBasicInfo(string uid)
         {
             DataTable dtInfo = new DataTable();
-            XmlDocument doc = new XmlInfo().GetComputerMonitor(uid);
+            XmlDocument doc = XmlInfo.GetComputerMonitor(uid);
             if (doc == null)
             {
                 dtInfo = null;
@@ -117,7 +119,7 @@ namespace FenroVo.Models
         public DataTable getPolicyDetail(string uid)
         {
             DataTable dtPolicy = new DataTable();
-            XmlDocument doc = new XmlInfo().GetComputerPolicy(uid);
+            XmlDocument doc = XmlInfo.GetComputerPolicy(uid);
             if (doc == null)
             {
                 dtPolicy = null;
@@ -164,7 +166,7 @@ namespace FenroVo.Models
         public DataTable getSoftDetail(string uid)
         {
             DataTable dtSoft = new DataTable();
-            XmlDocument doc = new XmlInfo().GetComputerSoft(uid);
+            XmlDocument doc = XmlInfo.GetComputerSoft(uid);
             if (doc == null)
             {
                 dtSoft = null;
@@ -203,7 +205,7 @@ namespace FenroVo.Models
         public DataTable getHardware(string uid)
         {
             DataTable dtHardware = new DataTable();
-            XmlDocument doc = new XmlInfo().HardwareDoc(uid);
+            XmlDocument doc = XmlInfo.HardwareDoc(uid);
             if (doc == null)
             {
                 dtHardware = null;
@@ -257,7 +259,7 @@ namespace FenroVo.Models
         public DataTable UserDiskInfo(string uid)
         {
             DataTable dtDisk = new DataTable();
-            XmlDocument doc = new XmlInfo().GetDiskInfo(uid);
+            XmlDocument doc = XmlInfo.GetDiskInfo(uid);
             if (doc == null)
             {
                 dtDisk = null;

@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using MySql.Data.MySqlClient;
 using EvleBex.NSec.Core;
+using NSEC.Core.Util;
+using NSEC.Core.Services;
 
 namespace FenroVo.Models
 {
@@ -51,8 +53,8 @@ namespace FenroVo.Models
             {
                 String sql = string.Empty;
                 conn.Open();
-                // Members come from the in-memory AllPCInfo cache, not from the database.
-                ArrayList deptMemberIdList = AllPCInfo.GetInstance().DeptInfo[divid] as ArrayList;
+                // Members come from the in-memory ComputerPool cache, not from the database.
+                ArrayList deptMemberIdList = ComputerPool.GetInstance().DeptInfo[divid] as ArrayList;
 
                 if (deptMemberIdList != null && deptMemberIdList.Count != 0)
                 {

@@ -5,7 +5,7 @@ using System.Data;
 
 namespace FenroVo.Models
 {
-    class XmlInfo
+    public class XmlInfo
     {
         /// <summary>
         /// 获取xml 计算标管理数据

@@ -6,6 +6,10 @@ using MySql.Data.MySqlClient;
 using EvleBex.NSec.Core.Util;
 using EvleBex.NSec.Core.PO;
 using EvleBex.NSec.Core.Services;
+using NSEC.Core.Util;
+using NSEC.Core.Services;
+using NSEC.Util;
+using Computer = NSEC.Core.PO.Terminal;
 
 namespace FenroVo.Models.Monitor
 {

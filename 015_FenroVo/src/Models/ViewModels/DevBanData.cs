@@ -4,6 +4,8 @@ using System.Xml;
 using EvleBex.NSec.Core.Util;
 using MySql.Data.MySqlClient;
 using EvleBex.NSec.Core.Services;
+using NSEC.Core.Util;
+using NSEC.Core.Services;
 namespace FenroVo.Models.ViewModels
 {
     /// <summary>

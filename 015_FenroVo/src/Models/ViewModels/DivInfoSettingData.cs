@@ -3,6 +3,8 @@ using System.Data;
 using MySql.Data.MySqlClient;
 using EvleBex.NSec.Core.Services;
 using EvleBex.NSec.Core.Util;
+using NSEC.Core.Util;
+using NSEC.Core.Services;
 
 namespace FenroVo.Models.ViewModels
 {

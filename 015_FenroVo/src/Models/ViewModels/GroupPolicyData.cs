@@ -5,6 +5,8 @@ using MySql.Data.MySqlClient;
 using System.Collections;
 using EvleBex.NSec.Core.Util;
 using EvleBex.NSec.Core.Services;
+using NSEC.Core.Util;
+using NSEC.Core.Services;
 
 namespace FenroVo.Models.ViewModels
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using NSEC.Core.Models.DesktopManagement;
 
 namespace FenroVo.Models.ViewModels
 {

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using MySql.Data.MySqlClient;
 using EvleBex.NSec.Core.Util;
 using EvleBex.NSec.Core.Services;
+using NSEC.Core.Util;
+using NSEC.Core.Services;
 
 namespace FenroVo.Models.ViewModels
 {

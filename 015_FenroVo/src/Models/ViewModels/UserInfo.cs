@@ -3,6 +3,7 @@ using System;
 using System.Data;
 using System.Globalization;
 using System.Xml;
+using NSEC.Core.Models;
 
 namespace FenroVo.Models.ViewModels
 {

@@ -2,6 +2,8 @@ using MySql.Data.MySqlClient;
 using EvleBex.NSec.Core.Services;
 using EvleBex.NSec.Core.Util;
 using System.Collections;
+using NSEC.Core.Util;
+using NSEC.Core.Services;
 
 namespace FenroVo.Models.ViewModels
 {

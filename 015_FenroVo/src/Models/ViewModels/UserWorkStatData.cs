@@ -1,4 +1,4 @@
-using EvleBex.NSec.Core.Models.Reportform;
+using NSEC.Core.Models.Reportform;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -59,7 +59,7 @@ namespace FenroVo.Models.ViewModels
             // There is one file per computer and day: uid A with time T reads
             // \static\data\workstat\A\T.xml.
             string path = string.Format(@"\static\data\workstat\{0}\{1}.xml", uid, time);
-            byte[] buffer = EvleBex.NSec.Core.Util.TSClient.TSDownloadFileToBuffer(path, EvleBex.NSec.Core.Util.CompressionType.NONE);
+            byte[] buffer = NSEC.Util.NSTP.TSDownloadFileToBuffer(path, new NSEC.Util.NSTP_PARA { resCompType = NSEC.Util.CompressionType.None });
             if (buffer != null)
             {
                 xmlstr = Encoding.UTF8.GetString(buffer);

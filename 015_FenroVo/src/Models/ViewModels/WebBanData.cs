@@ -1,6 +1,7 @@
 using MySql.Data.MySqlClient;
 using EvleBex.NSec.Core.Util;
 using System.Data;
+using NSEC.Core.Util;
 
 namespace FenroVo.Models.ViewModels
 {

@@ -1,4 +1,4 @@
-using EvleBex.NSec.Controls;
+using NSEC.Controls;
 
 namespace FenroVo.Views.CommonControls {
     partial class UserSelect {
