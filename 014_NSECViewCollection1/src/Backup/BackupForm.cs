@@ -32,6 +32,8 @@ namespace NSEC.View.Collection1.Backup
             {
                 this.pcUser.Visible = false;
                 this.teName.Properties.ReadOnly = true;
+                //策略终端（修改后通知）
+                this._userConBasic.AddRange(item.UidList.Select(uid => new UserConBasic(uid, null, null)));
             }
         }
 
