@@ -165,6 +165,16 @@ CREATE TABLE IF NOT EXISTS tbl_print (
   date DATETIME
 ) DEFAULT CHARSET=utf8mb4;
 
+-- 文件操作记录 (015 FileOperData): type 1复制 2移动; usb 1源在U盘 2目标在U盘 3都在U盘
+CREATE TABLE IF NOT EXISTS tbl_fileoper (
+  uid VARCHAR(64),
+  type INT,
+  src TEXT,
+  dst TEXT,
+  usb INT NOT NULL DEFAULT 0,
+  date DATETIME
+) DEFAULT CHARSET=utf8mb4;
+
 CREATE TABLE IF NOT EXISTS tbl_leaktrack (
   uid VARCHAR(64),
   guid VARCHAR(64),

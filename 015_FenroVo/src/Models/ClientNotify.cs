@@ -15,7 +15,8 @@ namespace FenroVo.Models
         /// &lt;terminals&gt;&lt;terminal mask="4" uid="..."/&gt;&lt;/terminals&gt;. An empty list
         /// still sends an empty terminals element.
         /// </summary>
-        public static void PushClientNotify(int mask, List<string> uids)
+        /// <returns>0:通知成功 1:失败</returns>
+        public static int PushClientNotify(int mask, List<string> uids)
         {
             XmlDocument xmldoc = new XmlDocument();
             XmlDeclaration xmldec = xmldoc.CreateXmlDeclaration("1.0", "UTF-8", null);
@@ -29,26 +30,28 @@ namespace FenroVo.Models
                 item.SetAttribute("uid", uid);
                 root.AppendChild(item);
             }
-            PushNotifyByTcp(xmldoc.InnerXml);
+            return PushNotifyByTcp(xmldoc.InnerXml);
         }
 
         /// <summary>
         /// 客户端通知
         /// </summary>
         /// <param name="data">通知的XML数据</param>
-        private static void PushNotifyByTcp(string data)
+        private static int PushNotifyByTcp(string data)
         {
-            // The bytes are UTF-8 to match the declaration. Send failures are swallowed and the
-            // caller gets no indication.
+            // The bytes are UTF-8 to match the declaration. A failed send or an error reply
+            // returns 1.
             try
             {
                 NSTPRequest tsTemp = new NSTPRequest();
                 tsTemp.cmd = 15;
                 tsTemp.stream = new MemoryStream(Encoding.UTF8.GetBytes(data));
-                NSTP.TSSendRequest(tsTemp);
+                return NSTP.TSSendRequest(tsTemp).error == NSTPError.TS_ERROR_SUCCESS ? 0 : 1;
             }
             catch
-            {}
+            {
+                return 1;
+            }
         }
     }
 }

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Data;
 using NSEC.Core.Util;
 
-namespace FenroVo.Models
+namespace FenroVo.Models.Monitor
 {
     /// <summary>
     /// Record queries behind the audit views. All four take the same filters. divText is a

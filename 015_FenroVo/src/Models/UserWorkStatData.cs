@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using EvleBex.NSec.Core;
-using EvleBex.Util;
 using Color = System.Drawing.Color;
 using System.Data;
 namespace FenroVo.Models
@@ -120,24 +119,14 @@ namespace FenroVo.Models
         private void GetWSDoc(string uid, string time)
         {
             XmlDocument doc = new XmlDocument();
-            String httpUrl = EvleBex.NSec.Core.Util.GetHttpUrl();
             // time is either yyyy-MM for the monthly summary or yyyy-MM-dd for a daily record, as
             // currentMonthData uses it.
-            RequestItem ri = new RequestItem
-            {
-                URL = string.Format(@"{0}/static/data/workstat/{1}/{2}.xml", httpUrl, uid, time),
-                ContentType = "application/xml"
-            };
-            HttpHelper httpHelper = new HttpHelper();
             try
             {
-                ResponseItem ret = httpHelper.Request(ri);
-                // A non-OK response adds nothing and keeps the documents already fetched.
-                if (ret.StatusCode == HttpStatusCode.OK)
+                // 服务器上的 \static\data\workstat\{uid}\{time}.xml；没有该文件时不添加，已取得的文档保留
+                doc = XmlInfo.GetWorkStat(uid, time);
+                if (doc != null)
                 {
-                    string content = ret.Html;
-                    // The response text is re-encoded as UTF-8 bytes before parsing.
-                    doc.Load(new MemoryStream(Encoding.GetEncoding("UTF-8").GetBytes(content)));
                     Doc.Add(doc);
                 }
             }
@@ -249,9 +238,8 @@ namespace FenroVo.Models
                 // Saved under StartupPath\data\workstat\{uid}\{time}.xml first, then that file is
                 // uploaded.
                 xmlDoc.Save(xmlFile);
-                String httpUrl = EvleBex.NSec.Core.Util.GetHttpUrl();
-                String url = string.Format(@"{0}/rest/upload/workstat/{1}/{2}.xml", httpUrl, uid, time);
-                HttpHelper.UploadFile(url, xmlFile);
+                string path = string.Format(@"\static\data\workstat\{0}\{1}.xml", uid, time);
+                NSEC.Util.NSTP.TSUploadFile(xmlFile, path);
                 return 0;
             }
             catch
@@ -275,7 +263,7 @@ namespace FenroVo.Models
             string yyyyMM = date.ToString("yyyy-MM"); //当月
             DateTime xmlIsNull = new DateTime();
             bool network = false;
-            XmlDocument doc = new XmlInfo().GetWorkStat(uid, yyyyMM);
+            XmlDocument doc = XmlInfo.GetWorkStat(uid, yyyyMM);
             if (doc == null)
             {
                 // Without a summary, counting starts from the first day of the month, keeping

@@ -30,5 +30,20 @@ namespace FenroVo.Properties
         {
             get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("ball", resourceCulture); }
         }
+
+        internal static global::System.Drawing.Bitmap ArrowLeft
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("ArrowLeft", resourceCulture); }
+        }
+
+        internal static global::System.Drawing.Bitmap ArrowRight
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("ArrowRight", resourceCulture); }
+        }
+
+        internal static global::System.Drawing.Bitmap frame
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("frame", resourceCulture); }
+        }
     }
 }

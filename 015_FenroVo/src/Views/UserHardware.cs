@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using EvleBex.NSec.Controls;
+using NSEC.Controls;
 using DevExpress.XtraTreeList.Nodes;
-using EvleBex.Util;
 using FenroVo.Models;
 using DevExpress.Images;
 using MySql.Data.MySqlClient;
@@ -41,7 +40,7 @@ namespace FenroVo.Views
         {
             // Uid is read when the control loads, so the tree shows the computer that was selected
             // at that moment. Later selection changes do not refresh it.
-            tlHardware.DataSource = new UserInfo().getHardware(UserInfo.Uid);
+            tlHardware.DataSource = new UserInfo().getHardware(InfoCenter.UserInfo.Uid);
         }
         protected override void Dispose(bool disposing)
         {

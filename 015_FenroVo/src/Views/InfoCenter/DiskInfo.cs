@@ -1,6 +1,5 @@
 using System.Windows.Forms;
-using EvleBex.NSec.Controls;
-using EvleBex.NSec.PO;
+using NSEC.Controls;
 using DevExpress.XtraGrid.Views.Grid;
 using FenroVo.Models.ViewModels;
 
@@ -14,7 +13,7 @@ namespace FenroVo.Views.InfoCenter
         {
             InitializeComponent();
             // Each row must expose members named name, type, sys, free, total and rate.
-            gcDiskInfo.DataSource = new UserInfo().GetDiskInfo(UserInfo.Uid);
+            gcDiskInfo.DataSource = new Models.ViewModels.UserInfo().GetDiskInfo(UserInfo.Uid);
         }
     }
 }

@@ -9,7 +9,7 @@ using DevExpress.XtraGrid;
 using DevExpress.Data;
 using FenroVo.Models;
 using FenroVo.Models.ViewModels;
-using EvleBex.NSec.Controls;
+using NSEC.Controls;
 
 namespace FenroVo.Views.InfoCenter
 {
@@ -96,7 +96,7 @@ namespace FenroVo.Views.InfoCenter
             gcPolicyInfo.DataSource = null;
             try
             {
-                DataTable dt = new UserInfo().GetPolicyInfo(Uid);
+                DataTable dt = new Models.ViewModels.UserInfo().GetPolicyInfo(Uid);
                 // Only a null table disables Delete All; an empty table leaves it enabled.
                 if (dt == null)
                     sbDelAll.Enabled = false;

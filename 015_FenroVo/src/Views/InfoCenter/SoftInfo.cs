@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.Data;
-using FenroVo.Views.InfoCenter.SubDialog;
 using FenroVo.Models.ViewModels;
 using EvleBex.NSec.Core;
 
@@ -15,7 +14,7 @@ namespace FenroVo.Views.InfoCenter
     /// Installed-software view. Rows are read once, when the control loads, for the current
     /// UserInfo.Uid, with no online check.
     /// </summary>
-    public class SoftInfo : EvleBex.NSec.Controls.BaseModule
+    public class SoftInfo : NSEC.Controls.BaseModule
     {
         private System.ComponentModel.IContainer components = null;
         private DevExpress.XtraEditors.PanelControl pcDetail;

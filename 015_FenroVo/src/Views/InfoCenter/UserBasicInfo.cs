@@ -8,7 +8,7 @@ namespace FenroVo.Views.InfoCenter
     using DevExpress.XtraGrid.Views.Grid;
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
     using FenroVo.Models;
-    using EvleBex.NSec.Controls;
+    using NSEC.Controls;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -152,8 +152,8 @@ namespace FenroVo.Views.InfoCenter
             try
             {       
            
-                gcBasicInfo.DataSource = new UserInfo().GetUserBasicInfo(Uid);
-                dt = new UserInfo().getPolicyDetail(Uid);
+                gcBasicInfo.DataSource = new Models.UserInfo().GetUserBasicInfo(Uid);
+                dt = new Models.UserInfo().getPolicyDetail(Uid);
 
                 // An empty but non-null table still enables delete-all.
                 if (dt == null)

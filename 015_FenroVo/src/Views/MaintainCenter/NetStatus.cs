@@ -23,7 +23,7 @@ namespace FenroVo.Views.MaintainCenter
     /// <summary>
     /// 联网状态描述类
     /// </summary>
-    public class NetStatus : EvleBex.NSec.Controls.BaseModule
+    public class NetStatus : NSEC.Controls.BaseModule
     {
         private System.ComponentModel.IContainer components = null;
         private DevExpress.XtraEditors.PanelControl pcDetail;

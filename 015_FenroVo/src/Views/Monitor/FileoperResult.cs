@@ -7,7 +7,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
-using EvleBex.NSec.Controls;
+using NSEC.Controls;
 using FenroVo.Views.Others;
 using FenroVo.Models.Monitor;
 using FenroVo.Views.InfoCenter;

@@ -5,8 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using FenroVo.Models.Monitor;
-using FenroVo.Views.Monitor.SubViews;
-using EvleBex.NSec.Controls;
+using NSEC.Controls;
 using DevExpress.XtraTreeList.Nodes;
 
 namespace FenroVo.Views.Monitor

@@ -9,7 +9,7 @@ namespace FenroVo.Views.Monitor
     using DevExpress.XtraEditors;
     using FenroVo.Models.Monitor;
     using FenroVo.Views.Others;
-    using EvleBex.NSec.Controls;
+    using NSEC.Controls;
     using System.ComponentModel;
 
     /// <summary>

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using EvleBex.NSec.Controls;
+using NSEC.Controls;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
@@ -41,8 +41,8 @@ namespace FenroVo.Views.Monitor
         }
         public override void PostOnShow()
         {
-            this.backImageWhite = new FenroVo.Views.Others.BackImage(this.WindowLayout.panel, FenroVo.Views.Others.BackImage.BackColorSetting.White);
-            this.WindowLayout.panel.Controls.Add(this.backImageWhite);
+            this.backImageWhite = new FenroVo.Views.Others.BackImage(WindowLayout.panel, FenroVo.Views.Others.BackImage.BackColorSetting.White);
+            WindowLayout.panel.Controls.Add(this.backImageWhite);
             this.backImageWhite.SetPicture(FenroVo.Views.Others.BackImage.PROMPT);
             this.backImageWhite.BringToFront();
             // An empty grid at first show gets the prompt picture.

@@ -56,7 +56,7 @@ namespace FenroVo.Views.Stat
             this.pcAssessment = new DevExpress.XtraEditors.PanelControl();
             this.lcAssessment = new DevExpress.XtraEditors.LabelControl();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
-            this.ssmWait = new DevExpress.XtraSplashScreen.SplashScreenManager(this, typeof(ProgressForm), false, true, DevExpress.XtraSplashScreen.ParentType.UserControl);
+            this.ssmWait = new DevExpress.XtraSplashScreen.SplashScreenManager(this, typeof(Others.ProgressForm), false, true, DevExpress.XtraSplashScreen.ParentType.UserControl);
             ((System.ComponentModel.ISupportInitialize)(this.pcWorkStat)).BeginInit();
             this.pcWorkStat.SuspendLayout();
             this.tlpWorkStat.SuspendLayout();
