@@ -14,7 +14,7 @@ namespace NSEC.Controls
         public float ZoomFactor { get; set; } = 1F;
 
         /// <summary>
-        /// 把内容区面板交给视图（视图放入面板之前调用）
+        /// 把内容区面板交给视图（视图放入面板之后调用）
         /// </summary>
         public virtual void Panel(PanelControl panel)
         {

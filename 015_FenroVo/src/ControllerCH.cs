@@ -66,10 +66,11 @@ namespace FenroVo
         {
             downedButton = button;
             BaseModule view = GetContentView(type).View;
-            //先卸下原视图（它的 Invalidated 见到 Parent==null 时回收资源），再放入新视图
+            //先卸下原视图（它的 Invalidated 见到 Parent==null 时回收资源），再放入新视图；
+            //视图在 Panel 中放到面板上的背景图排在视图之后，由视图需要时提到前面
             WindowLayout.panel.Controls.Clear();
-            view.Panel(WindowLayout.panel);
             WindowLayout.panel.Controls.Add(view);
+            view.Panel(WindowLayout.panel);
             view.PostOnShow();
             view.Invalidate();
         }

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Text;
 using NSEC.Util;
 using System.Xml;
@@ -94,7 +95,8 @@ namespace FenroVo.Models
             byte[] buf = NSTP.TSDownloadFileToBuffer(path, para);
             if (buf != null)
             {
-                xmlContent = Encoding.UTF8.GetString(buf);
+                //控制台写的月统计文件(XmlDocument.Save)带 UTF-8 BOM，读取时去掉
+                xmlContent = new StreamReader(new MemoryStream(buf), Encoding.UTF8).ReadToEnd();
             }
             
             if (!string.IsNullOrEmpty(xmlContent))

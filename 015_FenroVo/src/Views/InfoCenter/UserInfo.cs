@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraTab;
 using FenroVo.Views.Others;
 using NSEC.Controls;
 using NSEC.Controls.Models;
@@ -29,7 +28,7 @@ namespace FenroVo.Views.InfoCenter
         private TableLayoutPanel tlpInfo;
         private UserTreelist utlPcInfo;
         private PanelControl pcBackPic;
-        private XtraTabControl xtcInfo;
+        private TabControl tcInfo;
 
         public UserInfo()
         {
@@ -43,7 +42,7 @@ namespace FenroVo.Views.InfoCenter
          */
         private void InitUserTreeList()
         {
-            xtcInfo.Visible = false;
+            tcInfo.Visible = false;
             try
             {
                 utlPcInfo.DrawTreeList(false, true, true);
@@ -77,11 +76,11 @@ namespace FenroVo.Views.InfoCenter
             OnlineState = computer.status;
             IsUserInfo = true;
 
-            int selected = Math.Max(xtcInfo.SelectedIndex, 0);
-            xtcInfo.SuspendLayout();
-            while (xtcInfo.TabPages.Count > 0)
+            int selected = Math.Max(tcInfo.SelectedIndex, 0);
+            tcInfo.SuspendLayout();
+            while (tcInfo.TabPages.Count > 0)
             {
-                xtcInfo.TabPages[0].Dispose();
+                tcInfo.TabPages[0].Dispose();
             }
             AddPage("基本信息", new UserBasicInfo());
             AddPage("策略", new PolicyInfo());
@@ -95,25 +94,36 @@ namespace FenroVo.Views.InfoCenter
             AddPage("软件使用日志", new Monitor.SoftLogResult());
             AddPage("工作统计", new Stat.UserWorkStat());
             Isfirst = false;
-            xtcInfo.SelectedIndex = selected;
-            xtcInfo.ResumeLayout(true);
-            xtcInfo.Visible = true;
+            tcInfo.SelectedIndex = selected;
+            tcInfo.ResumeLayout(true);
+            tcInfo.Visible = true;
             BackImageWhite.Visible = false;
+            tcInfo_SelectedIndexChanged(null, null);
         }
 
         /// <summary>
-        /// 一页：视图放在页内的面板上，再把面板交给视图
+        /// 显示的页像内容区的页面一样刷新（各页在 Invalidated 中按当前终端读取数据）
+        /// </summary>
+        private void tcInfo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (tcInfo.SelectedTab != null)
+            {
+                tcInfo.SelectedTab.Controls[0].Controls[0].Invalidate();
+            }
+        }
+
+        /// <summary>
+        /// 一页：视图放在页内的面板上，再把面板交给视图，然后加入各页
         /// </summary>
         private void AddPage(string text, BaseModule view)
         {
-            XtraTabPage page = new XtraTabPage { Text = text };
+            TabPage page = new TabPage(text);
             PanelControl panel = new PanelControl { Dock = DockStyle.Fill, BorderStyle = BorderStyles.NoBorder };
             page.Controls.Add(panel);
-            xtcInfo.TabPages.Add(page);
             view.Dock = DockStyle.Fill;
             panel.Controls.Add(view);
             view.Panel(panel);
-            view.Invalidate();
+            tcInfo.TabPages.Add(page);
         }
 
         /// <summary>
@@ -130,7 +140,7 @@ namespace FenroVo.Views.InfoCenter
             pcBackPic.Controls.Add(BackImageWhite);
             BackImageWhite.SetPicture(BackImage.DBCLICK);
             BackImageWhite.BringToFront();
-            BackImageWhite.Visible = !xtcInfo.Visible;
+            BackImageWhite.Visible = !tcInfo.Visible;
         }
 
         private void InitializeComponent()
@@ -138,7 +148,7 @@ namespace FenroVo.Views.InfoCenter
             this.utlPcInfo = new UserTreelist();
             this.tlpInfo = new TableLayoutPanel();
             this.pcBackPic = new PanelControl();
-            this.xtcInfo = new XtraTabControl();
+            this.tcInfo = new TabControl();
             this.tlpInfo.SuspendLayout();
             this.pcBackPic.SuspendLayout();
             this.SuspendLayout();
@@ -167,14 +177,15 @@ namespace FenroVo.Views.InfoCenter
             this.pcBackPic.Appearance.BackColor = System.Drawing.Color.White;
             this.pcBackPic.Appearance.Options.UseBackColor = true;
             this.pcBackPic.BorderStyle = BorderStyles.NoBorder;
-            this.pcBackPic.Controls.Add(this.xtcInfo);
+            this.pcBackPic.Controls.Add(this.tcInfo);
             this.pcBackPic.Dock = DockStyle.Fill;
             this.pcBackPic.Name = "pcBackPic";
             // 
-            // xtcInfo
+            // tcInfo
             // 
-            this.xtcInfo.Dock = DockStyle.Fill;
-            this.xtcInfo.Name = "xtcInfo";
+            this.tcInfo.Dock = DockStyle.Fill;
+            this.tcInfo.Name = "tcInfo";
+            this.tcInfo.SelectedIndexChanged += new EventHandler(this.tcInfo_SelectedIndexChanged);
             // 
             // UserInfo
             // 

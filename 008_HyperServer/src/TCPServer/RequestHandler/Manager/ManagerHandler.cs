@@ -68,7 +68,7 @@ namespace HyperServer.TCPServer.RequestHandler.Manager
         }
 
         /// <summary>
-        /// 6 终端的监控信息 &lt;computerDto user_name&gt;&lt;SysInfo/&gt;&lt;OtherInfo/&gt;&lt;StatInfo/&gt;
+        /// 6 终端的监控信息 &lt;computerDto user_name&gt;&lt;SysInfo/&gt;&lt;OtherInfo/&gt;&lt;StatInfo/&gt;&lt;userName/&gt;…
         /// </summary>
         public static ResponseInfo GetTerminalMonitor(RequestInfo req)
         {
@@ -106,6 +106,20 @@ namespace HyperServer.TCPServer.RequestHandler.Manager
             st.SetAttribute("leak_count", stat.leakCount.ToString());
             st.SetAttribute("mail_count", stat.mailCount.ToString());
             root.AppendChild(st);
+            //控制台信息中心（015 Models.UserInfo）读的元素形式
+            Action<string, string> add = (name, value) => root.AppendChild(doc.CreateElement(name)).InnerText = value ?? "";
+            add("userName", t.userName);
+            add("ip", t.ip);
+            add("osName", sys.GetAttribute("os"));
+            add("cpuModel", sys.GetAttribute("cpu"));
+            add("memorySize", sys.GetAttribute("ram"));
+            add("pcName", t.userName);
+            add("version", t.version);
+            add("pcActiveStatus", other.GetAttribute("active_status"));
+            if (other.GetAttribute("offline_time") != "")
+            {
+                add("offLineTime", other.GetAttribute("offline_time"));
+            }
             return Reply(doc);
         }
 
