@@ -13,6 +13,37 @@ namespace NSEC.Controls
         /// </summary>
         public float ZoomFactor { get; set; } = 1F;
 
+        private bool enabledChanging;
+
+        /// <summary>
+        /// Mono 打开、关闭模态对话框时改变主窗口的 Enabled，再逐层 Refresh 子控件；Windows 上不会这样。
+        /// 这时页面不引发 Invalidated（页面在 Invalidated 中重新读取数据，会丢掉选择）
+        /// </summary>
+        protected override void OnHandleCreated(System.EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Form form = FindForm();
+            if (form != null)
+            {
+                form.EnabledChanged += (s, a) =>
+                {
+                    if (IsHandleCreated)
+                    {
+                        enabledChanging = true;
+                        BeginInvoke((MethodInvoker)(() => enabledChanging = false));
+                    }
+                };
+            }
+        }
+
+        protected override void OnInvalidated(InvalidateEventArgs e)
+        {
+            if (!enabledChanging)
+            {
+                base.OnInvalidated(e);
+            }
+        }
+
         /// <summary>
         /// 把内容区面板交给视图（视图放入面板之前调用）
         /// </summary>

@@ -24,6 +24,15 @@ namespace DevExpress.XtraEditors
         public XtraForm() { Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public FormBorderEffect FormBorderEffect { get; set; }
+        // Mono's Form closes a modal form as soon as DialogResult is set; .NET closes it after the click, so a Click
+        // handler can set None to keep the form open. While a SimpleButton's click runs, the result waits here.
+        internal bool Clicking;
+        internal DialogResult Pending;
+        public new DialogResult DialogResult
+        {
+            get { return Clicking ? Pending : base.DialogResult; }
+            set { if (Clicking) Pending = value; else base.DialogResult = value; }
+        }
     }
 
     /// <summary>A modal message box that returns the button pressed.</summary>
@@ -111,6 +120,16 @@ namespace DevExpress.XtraEditors
             }
         }
         public DefaultBoolean ShowFocusRectangle { get; set; }
+        protected override void OnClick(EventArgs e)
+        {
+            var form = FindForm() as XtraForm;
+            DialogResult result = DialogResult;
+            if (form == null || result == DialogResult.None || form.Clicking) { base.OnClick(e); return; }
+            form.Clicking = true; form.Pending = result; DialogResult = DialogResult.None;
+            try { base.OnClick(e); }
+            finally { DialogResult = result; form.Clicking = false; }
+            if (form.Pending != DialogResult.None) form.DialogResult = form.Pending;
+        }
         protected override bool ShowFocusCues { get { return ShowFocusRectangle != DefaultBoolean.False && base.ShowFocusCues; } }
         public void BeginInit() { }
         public void EndInit() { }

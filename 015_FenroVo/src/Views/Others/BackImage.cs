@@ -26,8 +26,10 @@ namespace FenroVo.Views.Others
         public BackImage(Control host, BackColorSetting color)
         {
             this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
-            this.Bounds = host.ClientRectangle;
-            this.Dock = DockStyle.Fill;
+            //内容区(WindowLayout.panel)的页面顶部有 40 高的操作栏（新建策略、查询等），背景图不盖住它
+            int top = host == WindowLayout.panel ? 40 : 0;
+            this.Bounds = new Rectangle(0, top, host.ClientSize.Width, host.ClientSize.Height - top);
+            this.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.SizeMode = PictureBoxSizeMode.CenterImage;
             this.BackColor = color == BackColorSetting.White ? Color.White : Color.Transparent;
         }
