@@ -11,6 +11,7 @@ using DevExpress.XtraEditors.Controls;
 using NSEC.Controls;
 
 using FenroVo.Models;
+using NSEC.Core.Models.Operations;
 using FenroVo.Models.ViewModels;
 #if POLICY_PART2
 using FenroVo.Views.Net;

@@ -8,6 +8,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid;
 using DevExpress.Data;
 using FenroVo.Models;
+using NSEC.Core.Models.Operations;
 using FenroVo.Models.ViewModels;
 using NSEC.Controls;
 

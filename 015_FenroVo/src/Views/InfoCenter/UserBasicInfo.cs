@@ -8,6 +8,7 @@ namespace FenroVo.Views.InfoCenter
     using DevExpress.XtraGrid.Views.Grid;
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
     using FenroVo.Models;
+    using NSEC.Core.Models.Operations;
     using NSEC.Controls;
     using System;
     using System.Collections.Generic;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using FenroVo.Models;
+using NSEC.Core.Models.Operations;
 using NSEC.Controls;
 using NSEC.Controls.Views;
 using NSEC.Core.Models.Organization;
