@@ -14,6 +14,7 @@ using NSEC.Core.Models.Operations;
 using NSEC.Core.PO;
 using NSEC.Core.Services;
 using NSEC.Core.Util;
+using CommonEventHandler = NSEC.Core.Util.CommonEventHandler;
 
 namespace NSEC.OneDLP.Views
 {

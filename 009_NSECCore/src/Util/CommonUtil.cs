@@ -40,7 +40,21 @@ namespace NSEC.Core.Util
         /// </summary>
         public static void RunCmd(string command)
         {
-            using (Process p = Process.Start(new ProcessStartInfo("cmd.exe", "/c \"" + command + "\"") { UseShellExecute = false, CreateNoWindow = true }))
+            ProcessStartInfo psi = new ProcessStartInfo("cmd.exe", "/c \"" + command + "\"");
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                // 没有 cmd.exe：命令行开头（带引号时为引号内）是程序，其余为参数
+                string line = command.Trim();
+                int end = line.StartsWith("\"") ? line.IndexOf('"', 1) : line.IndexOf(' ');
+                if (end < 0)
+                {
+                    end = line.Length;
+                }
+                psi = new ProcessStartInfo(line.Substring(0, end).Trim('"'), end < line.Length ? line.Substring(end + 1) : "");
+            }
+            psi.UseShellExecute = false;
+            psi.CreateNoWindow = true;
+            using (Process p = Process.Start(psi))
             {
                 p.WaitForExit();
             }

@@ -196,6 +196,14 @@ namespace NSEC.Core.Models.DLP
             return Query("SELECT DISTINCT type AS Name FROM tbl_dlp_apprule ORDER BY type");
         }
 
+        /// <summary>
+        /// 全部规则（列 guid, name, type），按类型
+        /// </summary>
+        public static DataTable GetRules()
+        {
+            return Query("SELECT guid, name, type FROM tbl_dlp_apprule ORDER BY type, name");
+        }
+
         private static DataTable Query(string sql)
         {
             DataTable table = new DataTable();

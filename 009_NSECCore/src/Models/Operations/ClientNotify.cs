@@ -17,6 +17,14 @@ namespace NSEC.Core.Models.Operations
         }
 
         /// <summary>
+        /// 通知类型（Strategy：策略变更，同 PolicyPushId.POLICY）
+        /// </summary>
+        public enum NotifyType
+        {
+            Strategy = 1
+        }
+
+        /// <summary>
         /// Sends one message listing every uid with the same mask, e.g.
         /// &lt;terminals&gt;&lt;terminal mask="4" uid="..."/&gt;&lt;/terminals&gt;. An empty list
         /// still sends an empty terminals element.

@@ -1,3 +1,5 @@
+using NSEC.Controls;
+
 namespace FenroVo.Views.DLP
 {
     partial class DLPPolicyForm

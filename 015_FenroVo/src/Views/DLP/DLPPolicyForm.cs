@@ -172,7 +172,7 @@ namespace FenroVo.Views.DLP
 
         private void slSelectUser_OpenLink(object sender, OpenLinkEventArgs e)
         {
-            var userSelectForm = new UserSelectForm(ref _userConBasic);
+            var userSelectForm = new NSEC.Controls.Views.UserPolicyForm(ref _userConBasic);
             userSelectForm.ShowDialog();
             if (_userConBasic.Count > 0)
             {

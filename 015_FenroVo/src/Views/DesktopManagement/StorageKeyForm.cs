@@ -9,6 +9,7 @@ namespace FenroVo.Views.DesktopManagement
     using NSEC.Core.Services;
     using NSEC.Core.Util;
     using NSEC.Core2;
+    using ReportForm = NSEC.Core2.ReportForm;
     using System;
     using System.Collections.Generic;
     using System.Drawing;

@@ -2,6 +2,7 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using NSEC.Core.Models.DesktopManagement;
 using NSEC.Core.Util.CommonEventHandler;
 using NSEC.Core.Util;
+using CommonEventHandler = NSEC.Core.Util.CommonEventHandler;
 using FenroVo.Views.Others;
 using System;
 using System.Collections.Generic;

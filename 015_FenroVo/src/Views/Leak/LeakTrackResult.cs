@@ -20,8 +20,8 @@ using FenroVo.Models.Monitor;
 using FenroVo.Views.CommonControls;
 using FenroVo.Views.InfoCenter;
 using FenroVo.Views.Others;
-using EvleBex.NSec.Controls;
-using EvleBex.NSec.Core.Util;
+using NSEC.Controls;
+using NSEC.Util;
 
 #endregion
 
@@ -223,7 +223,7 @@ namespace FenroVo.Views.Leak
                 if (!File.Exists(path))
                 {
                     string localFile = string.Format("\\static\\data/leakbackup\\{0}\\{1}", str, str2);
-                    flag = TSClient.TSDownloadFileToFile(localFile, path, CompressionType.None);
+                    flag = NSTP.TSDownloadFileToFile(localFile, path, new NSTP_PARA { resCompType = CompressionType.None });
                 }
                 // The wait form is closed before the file is opened or an error box is shown.
                 ssWait.CloseWaitForm();

@@ -74,6 +74,10 @@ namespace FenroVo.Views.PolicySetting
                     policyId = 42;
                     userType = UserType.Both;
                     break;
+                case "949CAA88-0F60-4CB8-899A-455BFB2D7E92": // 加密授权策略
+                    policyId = 28;
+                    userType = UserType.Both;
+                    break;
             }
             InitData();
         }
@@ -118,6 +122,8 @@ namespace FenroVo.Views.PolicySetting
                     return new NSEC.View.Collection1.Backup.BackupForm(htitem, item);
                 case 42:
                     return new UDriverEncForm(htitem, item);
+                case 28:
+                    return new FenroVo.Views.DLP.DLPPolicyForm(htitem, item);
             }
             return null;
         }
