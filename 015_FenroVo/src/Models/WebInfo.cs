@@ -138,17 +138,17 @@ namespace FenroVo.Models
         }
 
         /// <summary>
-        /// INTERNAL reads data\webs.xml and SELF reads data\selfwebs.xml, both under StartupPath.
+        /// INTERNAL reads config\webs.xml and SELF reads config\selfwebs.xml, both under StartupPath.
         /// </summary>
         public WebInfo(XML_TYPE type)
         {
             if (type == XML_TYPE.INTERNAL)
             {
-                xmlPath = string.Format(@"{0}\data\webs.xml", Application.StartupPath);
+                xmlPath = string.Format(@"{0}\config\webs.xml", Application.StartupPath);
             } 
             else if (type == XML_TYPE.SELF)
             {
-                xmlPath = string.Format(@"{0}\data\selfwebs.xml", Application.StartupPath);
+                xmlPath = string.Format(@"{0}\config\selfwebs.xml", Application.StartupPath);
             }
             Load();
         }

@@ -4,15 +4,14 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Collections.Generic;
-using EvleBex.NSec.Core;
-using EvleBex.Util;
+using NSEC.Util;
 using System.Windows.Forms;
 
 namespace FenroVo.Models
 {
     /// <summary>
-    /// Reads and writes the website category library, kept as webs.xml in the data folder under the
-    /// startup path, and exchanges it with the server over HTTP.
+    /// Reads and writes the website category library, kept as webs.xml in the config folder under the
+    /// startup path, and exchanges it with the server over NSTP (\static\data\webs.xml).
     /// </summary>
     class WebsiteLibData
     {
@@ -80,11 +79,9 @@ namespace FenroVo.Models
         /// </summary>
         public bool GetWebLib()
         {
-            string webUrl = Util.GetHttpUrl();
-            string url = string.Format("{0}/static/data/webs.xml", webUrl);
             // This is the same file that CreateXmlFile writes and uploads, so a download
             // overwrites local edits.
-            string serverPath = string.Format("{0}\\data\\webs.xml", Application.StartupPath);
+            string serverPath = string.Format("{0}\\config\\webs.xml", Application.StartupPath);
 
             string temp = System.IO.Path.GetDirectoryName(serverPath);
 
@@ -94,7 +91,7 @@ namespace FenroVo.Models
             {
                 System.IO.Directory.CreateDirectory(temp);
             }
-            return HttpHelper.DownloadFile(url, serverPath);
+            return NSTP.TSDownloadFileToFile("\\static\\data\\webs.xml", serverPath, new NSTP_PARA());
         }
 
         /// <summary>
@@ -209,8 +206,8 @@ namespace FenroVo.Models
 
             try
             {
-                string tempFilePath = string.Format("{0}\\data\\webs.xml", Application.StartupPath);
-                string path = string.Format("{0}\\data", Application.StartupPath);
+                string tempFilePath = string.Format("{0}\\config\\webs.xml", Application.StartupPath);
+                string path = string.Format("{0}\\config", Application.StartupPath);
 
                 // Any old file is removed before the rebuilt one is saved.
                 if (Directory.Exists(path))
@@ -252,11 +249,9 @@ namespace FenroVo.Models
 
                 xmldoc.Save(tempFilePath);
 
-                String webUrl = Util.GetHttpUrl();
-                String uploadUrl = string.Format("{0}/rest/upload/webs", webUrl);
                 // 0 means the file was saved and the upload call returned without throwing. Any
                 // exception while building, saving or uploading returns 1.
-                HttpHelper.UploadFile(uploadUrl, tempFilePath);
+                NSTP.TSUploadFile(tempFilePath, "\\static\\data\\webs.xml");
 
                 return 0;
             }

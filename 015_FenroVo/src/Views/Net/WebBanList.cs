@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using FenroVo.Models.ViewModels;
-using EvleBex.NSec.Controls;
+using NSEC.Controls;
 using EvleBex.NSec.Core.Models;
 using EvleBex.NSec.Core.ViewModel;
 

@@ -4,9 +4,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Data;
-using EvleBex.NSec.Controls;
+using NSEC.Controls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
+using FenroVo.Models;
 using FenroVo.Models.ViewModels;
 
 namespace FenroVo.Views.Net

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using FenroVo.Models.ViewModels;
 using EvleBex.NSec.Core.ViewModel;
-using EvleBex.NSec.Controls;
+using NSEC.Controls;
 
 namespace FenroVo.Views.SystemView
 {

@@ -3,13 +3,15 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 
-using EvleBex.NSec.Controls;
+using NSEC.Controls;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils;
 
 using FenroVo.Models.ViewModels;
+using NSEC.Core.Models.DesktopManagement;
+using System.Collections.Generic;
 using System.Threading;
 using DevExpress.XtraGrid.Views.Grid;
 
@@ -43,7 +45,7 @@ namespace FenroVo.Views.SystemView
 
         private void initLocalWebsite()
         {
-            using (DataTable websiteTable = new AppBanData().DrawAppList())
+            using (DataTable websiteTable = DrawAppList())
             {
                 if (websiteTable != null)
                 {
@@ -54,6 +56,36 @@ namespace FenroVo.Views.SystemView
             }
 
             this.gcSoftLib.DataSource = softsitTable;
+        }
+
+        /// <summary>
+        /// 软件库列表（AppBanData.DrawAppList 的各项）
+        /// </summary>
+        private static DataTable DrawAppList()
+        {
+            DataTable table = new DataTable();
+            foreach (string column in new[] { "cat", "name", "keyword", "id", "sig", "softtype" })
+            {
+                table.Columns.Add(column);
+            }
+            foreach (SoftInfoItem item in AppBanData.DrawAppList())
+            {
+                table.Rows.Add(item.Cat, item.Name, item.Keyword, item.ID, item.Sig, item.Softtype);
+            }
+            return table;
+        }
+
+        /// <summary>
+        /// 生成并上传软件库（AppBanData.CreateXmlFile）：0 成功，1 失败
+        /// </summary>
+        private static int CreateXmlFile(DataTable table)
+        {
+            List<SoftInfoItem> apps = new List<SoftInfoItem>();
+            foreach (DataRow row in table.Rows)
+            {
+                apps.Add(new SoftInfoItem { Cat = row["cat"].ToString(), ID = row["id"].ToString(), Name = row["name"].ToString(), Sig = row["sig"].ToString(), Softtype = row["softtype"].ToString() });
+            }
+            return AppBanData.CreateXmlFile(apps) ? 0 : 1;
         }
 
         private void ceEditable_CheckedChanged(object sender, EventArgs e)
@@ -155,7 +187,7 @@ namespace FenroVo.Views.SystemView
             // result ends the loop, and cancellation is checked only after that.
             while (true)
             {
-                int result = new AppBanData().CreateXmlFile(softsitTable);
+                int result = CreateXmlFile(softsitTable);
                 if (result != 1)
                 {
                     break;

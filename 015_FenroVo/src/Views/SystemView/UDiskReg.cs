@@ -1,6 +1,6 @@
 using DevExpress.XtraEditors;
 using FenroVo.Models.ViewModels;
-using EvleBex.NSec.Controls;
+using NSEC.Controls;
 using System;
 using System.Collections.Generic;
 using System.Data;
