@@ -16,6 +16,11 @@ namespace NSEC.Controls
         private bool enabledChanging;
 
         /// <summary>
+        /// 窗口上次引发 EnabledChanged 时的 Enabled（Mono 在引发事件之前就 Refresh 窗口本身）
+        /// </summary>
+        private bool formEnabled = true;
+
+        /// <summary>
         /// Mono 打开、关闭模态对话框时改变主窗口的 Enabled，再逐层 Refresh 子控件；Windows 上不会这样。
         /// 这时页面不引发 Invalidated（页面在 Invalidated 中重新读取数据，会丢掉选择）
         /// </summary>
@@ -25,8 +30,10 @@ namespace NSEC.Controls
             Form form = FindForm();
             if (form != null)
             {
+                formEnabled = form.Enabled;
                 form.EnabledChanged += (s, a) =>
                 {
+                    formEnabled = form.Enabled;
                     if (IsHandleCreated)
                     {
                         enabledChanging = true;
@@ -38,7 +45,8 @@ namespace NSEC.Controls
 
         protected override void OnInvalidated(InvalidateEventArgs e)
         {
-            if (!enabledChanging)
+            Form form = FindForm();
+            if (!enabledChanging && (form == null || form.Enabled == formEnabled))
             {
                 base.OnInvalidated(e);
             }

@@ -17,7 +17,7 @@ namespace FenroVo.Models.ViewModels
         /// <param name="classname">网站类别名</param>
         /// <param name="keywords">网站关键字</param>
         /// <param name="livetime">时间</param>
-        /// <param name="blackorwhite">黑白名单(0白 1黑)</param>
+        /// <param name="blackorwhite">黑白名单(0黑 1白，一般页按此显示)</param>
         /// <returns>0成功 1失败</returns>
         public static int webbanlistModify(DataTable userTable, string classname, string keywords, string livetime, int blackorwhite)
         {

@@ -12,11 +12,9 @@ using NSEC.Controls;
 
 using FenroVo.Models;
 using FenroVo.Models.ViewModels;
-#if POLICY_PART2
 using FenroVo.Views.Net;
-using FenroVo.Views.SystemView;
-#endif
 using FenroVo.Views.Others;
+using FenroVo.Views.SystemView;
 using FenroVo.Views.Wizards;
 
 namespace FenroVo.Views.CommonControls
@@ -291,7 +289,6 @@ namespace FenroVo.Views.CommonControls
             // reload.
             switch (bbiFlg)
             {
-#if POLICY_PART2
                 case 5://应用程序访问
                     string groupId = gvWebMonitorPolicy.GetRowCellValue(gvWebMonitorPolicy.FocusedRowHandle, "uid").ToString();
                     if (string.IsNullOrEmpty(groupId))
@@ -325,7 +322,6 @@ namespace FenroVo.Views.CommonControls
                         return;
                     }
                     break;
-#endif
             }
 
             // 数据库查找
@@ -374,7 +370,6 @@ namespace FenroVo.Views.CommonControls
                     #endregion
                     dr = newForm2.ShowDialog();
                     break;
-#if POLICY_PART2
                 case 4://网站访问
                     WebBan webBan = new WebBan();
                     #region NSA #18692(嵌入新建Form生成空白操作)
@@ -403,7 +398,6 @@ namespace FenroVo.Views.CommonControls
                     #endregion
                     dr = devBan.ShowDialog();
                     break;
-#endif
                 case 8://安全刻录
                     SCRecord scRecord = new SCRecord();
                     #region NSA #18692(嵌入新建Form生成空白操作)
@@ -411,7 +405,6 @@ namespace FenroVo.Views.CommonControls
                     #endregion
                     dr = scRecord.ShowDialog();
                     break;
-#if POLICY_PART2
                 case 9://U盘管理
                     UDisk uDisk = new UDisk();
                     #region NSA #18692(嵌入新建Form生成空白操作)
@@ -419,7 +412,6 @@ namespace FenroVo.Views.CommonControls
                     #endregion
                     dr = uDisk.ShowDialog();
                     break;
-#endif
                 case 10:
                     SoftLog softLog = new SoftLog(bbiFlg);
                     #region NSA #18692(嵌入新建Form生成空白操作)
@@ -632,7 +624,6 @@ namespace FenroVo.Views.CommonControls
             {
                 eventId = ControllerEN.GetInstance().GetSelectLinkID();
             }
-#if POLICY_PART2
             if (eventId == "9BC2048F-8E9D-95C2-B444-9AE5AD68FEF8")
             {
                 //应用程序库设置
@@ -671,7 +662,6 @@ namespace FenroVo.Views.CommonControls
                 GC.SuppressFinalize(this);
                 #endregion
             }
-#endif
         }
         #endregion
     }
