@@ -168,7 +168,7 @@ namespace Console.Tests
                 Call(typeof(UDiskNew), form, "sbOk_Click", null, null);
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
-            UDiskData data = new UDiskData();
+            FenroVo.Models.ViewModels.UDiskData data = new FenroVo.Models.ViewModels.UDiskData();
             Assert.Equal("usb-13", data.GetRegUdiskInfo(0x1A2B3C4D).Tables[0].Rows[0]["friname"]);
             Assert.Equal(0, data.EegedudiskDelete("439041101"));
             Assert.Empty(data.GetRegUdiskInfo(0x1A2B3C4D).Tables[0].Rows.Cast<DataRow>());

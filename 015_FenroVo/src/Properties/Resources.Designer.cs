@@ -26,9 +26,34 @@ namespace FenroVo.Properties
             set { resourceCulture = value; }
         }
 
+        internal static global::System.Drawing.Bitmap accountviewinfo
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("accountviewinfo", resourceCulture); }
+        }
+
+        internal static global::System.Drawing.Bitmap no_key
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("no_key", resourceCulture); }
+        }
+
         internal static global::System.Drawing.Bitmap ball
         {
             get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("ball", resourceCulture); }
+        }
+
+        internal static global::System.Drawing.Bitmap ArrowLeft
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("ArrowLeft", resourceCulture); }
+        }
+
+        internal static global::System.Drawing.Bitmap ArrowRight
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("ArrowRight", resourceCulture); }
+        }
+
+        internal static global::System.Drawing.Bitmap frame
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("frame", resourceCulture); }
         }
     }
 }

@@ -11,6 +11,7 @@ using DevExpress.XtraEditors.Controls;
 using NSEC.Controls;
 
 using FenroVo.Models;
+using NSEC.Core.Models.Operations;
 using FenroVo.Models.ViewModels;
 using FenroVo.Views.Net;
 using FenroVo.Views.Others;

@@ -8,8 +8,9 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid;
 using DevExpress.Data;
 using FenroVo.Models;
+using NSEC.Core.Models.Operations;
 using FenroVo.Models.ViewModels;
-using EvleBex.NSec.Controls;
+using NSEC.Controls;
 
 namespace FenroVo.Views.InfoCenter
 {
@@ -96,7 +97,7 @@ namespace FenroVo.Views.InfoCenter
             gcPolicyInfo.DataSource = null;
             try
             {
-                DataTable dt = new UserInfo().GetPolicyInfo(Uid);
+                DataTable dt = new Models.ViewModels.UserInfo().GetPolicyInfo(Uid);
                 // Only a null table disables Delete All; an empty table leaves it enabled.
                 if (dt == null)
                     sbDelAll.Enabled = false;

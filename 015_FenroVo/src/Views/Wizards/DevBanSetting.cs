@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using FenroVo.Models;
+using NSEC.Core.Models.Operations;
 using FenroVo.Models.ViewModels;
 
 namespace FenroVo.Views.Wizards
