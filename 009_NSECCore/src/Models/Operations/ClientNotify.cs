@@ -3,13 +3,19 @@ using System.Collections.Generic;
 using System.Xml;
 using System.IO;
 using NSEC.Util;
-using EvleBex.NSec.Core.Util;
-using EvleBex.NSec.Core.Services;
 
-namespace FenroVo.Models
+namespace NSEC.Core.Models.Operations
 {
-    class ClientNotify
+    public class ClientNotify
     {
+        /// <summary>
+        /// 通知码（策略变更，同 PolicyPushId.POLICY）
+        /// </summary>
+        public static class NOTIFY_CODE
+        {
+            public const int BEHAVIORMON_POLICY = 1;
+        }
+
         /// <summary>
         /// Sends one message listing every uid with the same mask, e.g.
         /// &lt;terminals&gt;&lt;terminal mask="4" uid="..."/&gt;&lt;/terminals&gt;. An empty list
@@ -54,4 +60,21 @@ namespace FenroVo.Models
             }
         }
     }
+
+    #region 各编辑窗口的通知码（均为策略变更，同 PolicyPushId.POLICY）
+    public static class NotityType
+    {
+        public const int UdiskNotity = 1;
+    }
+
+    public static class ClientModel
+    {
+        public const int WindowsClient = 1;
+    }
+
+    public enum PushMessageCode
+    {
+        RefreshPolicy = 1
+    }
+    #endregion
 }
