@@ -43,14 +43,15 @@ namespace NSEC.Core.Util
             ProcessStartInfo psi = new ProcessStartInfo("cmd.exe", "/c \"" + command + "\"");
             if (Environment.OSVersion.Platform == PlatformID.Unix)
             {
-                // 没有 cmd.exe：命令行开头（带引号时为引号内）是程序，其余为参数
+                // 没有 cmd.exe：命令行开头（带引号时为引号内）是程序，其余为参数；
+                // Mono 按 shell 的规则拆分参数，反斜杠（如设备路径 \Device\...）要写两次
                 string line = command.Trim();
                 int end = line.StartsWith("\"") ? line.IndexOf('"', 1) : line.IndexOf(' ');
                 if (end < 0)
                 {
                     end = line.Length;
                 }
-                psi = new ProcessStartInfo(line.Substring(0, end).Trim('"'), end < line.Length ? line.Substring(end + 1) : "");
+                psi = new ProcessStartInfo(line.Substring(0, end).Trim('"'), end < line.Length ? line.Substring(end + 1).Replace("\\", "\\\\") : "");
             }
             psi.UseShellExecute = false;
             psi.CreateNoWindow = true;
