@@ -201,6 +201,9 @@ namespace DevExpress.XtraEditors
         {
             Inner.GotFocus += (s, e) => UpdateCue();
             Inner.LostFocus += (s, e) => UpdateCue();
+            // A drop-down list does not raise TextChanged when its selection is set in code
+            var list = Inner as ComboBox;
+            if (list != null) list.SelectedIndexChanged += (s, e) => UpdateCue();
         }
         protected override RepositoryItem CreateProperties() { return new RepositoryItemTextEdit(); }
         protected override Control CreateInner() { return new TextBox(); }
