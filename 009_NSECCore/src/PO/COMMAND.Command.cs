@@ -9,7 +9,11 @@ namespace NSEC.Core.PO
         {
             FetchNetState = 2,
             SharedResEnum = 3,
-            SharedResDel = 4
+            SharedResDel = 4,
+            FetchProcess = 5,       //进程列表
+            FetchActiveWin = 6,     //打开的窗口
+            AutorunsEnum = 7,       //开机启动项
+            AutorunsDel = 8         //删除开机启动项（uri:name）
         }
     }
 }

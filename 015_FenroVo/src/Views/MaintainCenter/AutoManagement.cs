@@ -2,10 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using FenroVo.Views.Others;
-using EvleBex.NSec.Controls;
+using NSEC.Controls;
+using NSEC.Controls.Models;
+using NSEC.Core.Services;
 using EvleBex.NSec.Core.PO;
 using EvleBex.NSec.Core.Services;
-using EvleBex.NSec.Models;
 
 namespace FenroVo.Views.MaintainCenter
 {
@@ -141,7 +142,7 @@ namespace FenroVo.Views.MaintainCenter
         /// </summary>
         private void InitializeComponent()
         {
-            this.utlPcInfo = new EvleBex.NSec.Controls.UserTreelist();
+            this.utlPcInfo = new NSEC.Controls.UserTreelist();
             this.tlpTaskMgr = new System.Windows.Forms.TableLayoutPanel();
             this.pcBackPic = new DevExpress.XtraEditors.PanelControl();
             this.userautoRuns = new FenroVo.Views.MaintainCenter.AutoRuns();
@@ -159,7 +160,7 @@ namespace FenroVo.Views.MaintainCenter
             this.utlPcInfo.Size = new System.Drawing.Size(188, 587);
             this.utlPcInfo.TabIndex = 1;
             this.utlPcInfo.ZoomFactor = 1F;
-            this.utlPcInfo.MouseDoubleClickEvent += new EvleBex.NSec.Controls.UserTreelist.MouseDoubleClickHandler(this.DoubleClickEventHandler);
+            this.utlPcInfo.MouseDoubleClickEvent += new NSEC.Controls.UserTreelist.MouseDoubleClickHandler(this.DoubleClickEventHandler);
             // 
             // tlpTaskMgr
             // 

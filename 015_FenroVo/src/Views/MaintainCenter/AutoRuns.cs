@@ -2,7 +2,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using FenroVo.Models;
-using EvleBex.NSec.Controls;
+using NSEC.Controls;
 using EvleBex.NSec.Core.Models.MaintainCenter;
 using System;
 using System.Windows.Forms;

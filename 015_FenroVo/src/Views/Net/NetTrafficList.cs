@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using EvleBex.NSec.Controls;
+using NSEC.Controls;
 using EvleBex.NSec.Core;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;

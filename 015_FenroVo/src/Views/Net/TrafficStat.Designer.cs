@@ -28,7 +28,7 @@ namespace FenroVo.Views.Net {
             DevExpress.XtraEditors.TileItemElement tileItemElement3 = new DevExpress.XtraEditors.TileItemElement();
             DevExpress.XtraEditors.TileItemElement tileItemElement4 = new DevExpress.XtraEditors.TileItemElement();
             this.pcHeader = new DevExpress.XtraEditors.PanelControl();
-            this.times = new FenroVo.Views.CommonControls.FlatButton();
+            this.times = new NSEC.Controls.FlatButton();
             this.tileGroup1 = new DevExpress.XtraEditors.TileGroup();
             this.tiToday = new DevExpress.XtraEditors.TileItem();
             this.tiThreeDays = new DevExpress.XtraEditors.TileItem();
@@ -324,7 +324,7 @@ namespace FenroVo.Views.Net {
 
         #endregion
         private DevExpress.XtraEditors.PanelControl pcHeader;
-        private FenroVo.Views.CommonControls.FlatButton times;
+        private NSEC.Controls.FlatButton times;
         private DevExpress.XtraEditors.TileGroup tileGroup1;
         private DevExpress.XtraEditors.TileItem tiToday;
         private DevExpress.XtraEditors.TileItem tiThreeDays;

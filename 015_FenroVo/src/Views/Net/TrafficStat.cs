@@ -6,7 +6,8 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using FenroVo.Models;
 using FenroVo.Views.Others;
-using EvleBex.NSec.Controls;
+using FenroVo.Views.ReportForm;
+using NSEC.Controls;
 using DevExpress.XtraGrid.Views.Base;
 using EvleBex.NSec.Core.Util;
 
@@ -18,16 +19,6 @@ namespace FenroVo.Views.Net
         public TrafficStat()
         {
             InitializeComponent();
-            string path = Path.GetDirectoryName(dbFile);
-            if (!Directory.Exists(path))
-            {
-                Directory.CreateDirectory(path);
-            }
-            // File.Delete does not throw when the file is missing, but it needs the directory
-            // created above. A fresh copy is downloaded on every construction.
-            File.Delete(dbFile);
-            TSClient.TSDownloadFileToFile("\\static\\data\\traffic.db", dbFile,
-                                          CompressionType.File);
             backImageWhite = new BackImage(pcDetail, BackImage.BackColorSetting.White);
         }
 
@@ -49,7 +40,8 @@ namespace FenroVo.Views.Net
 
         private void ContainKey()
         {
-            List<TrafficData> dataList = TrafficStatData.GetTrafficData(TrafficFlg);
+            // 各终端该时段的流量（tbl_stat_traffic），rate 为其占总量的百分比
+            List<TrafficStatInfo> dataList = TrafficStatData.infos(TrafficFlg, null);
             if (dataList.Count == 0)
             {
                 backImageWhite.Visible = true;
@@ -83,8 +75,6 @@ namespace FenroVo.Views.Net
         }
 
         private readonly Hashtable TrafficTmp = new Hashtable();
-        private readonly string dbFile = String.Format("{0}\\Evlebex\\Nsec\\Console\\data\\traffic.db",
-                                                       Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
 
         private void gvTrafficInfo_CustomColumnSort(object sender, CustomColumnSortEventArgs e)
         {

@@ -92,7 +92,7 @@ namespace FenroVo.Views.ReportForm
                         {
                             // With a non-empty department list on the token, computers outside
                             // those departments are skipped.
-                            if (NSEC.Core.AppProfile.Token.SuperAdmin
+                            if (!NSEC.Core.AppProfile.Token.SuperAdmin
                                 && NSEC.Core.AppProfile.Token.Orgs != null && NSEC.Core.AppProfile.Token.Orgs.Count > 0
                                 && !NSEC.Core.AppProfile.Token.Orgs.Contains(computer.deptID)) continue;
                             var info = new TrafficStatInfo();
