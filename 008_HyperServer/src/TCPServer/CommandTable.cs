@@ -5,6 +5,7 @@ using ServerCore.PO;
 using HyperServer.TCPServer.RequestHandler.Internal;
 using HyperServer.TCPServer.RequestHandler.Manager;
 using HyperServer.TCPServer.RequestHandler.NAC;
+using HyperServer.TCPServer.RequestHandler.Net;
 using HyperServer.TCPServer.RequestHandler.Operations;
 using HyperServer.TCPServer.RequestHandler.Organization;
 using RequestHandler1.RequestHandler.Operations;
@@ -43,6 +44,7 @@ namespace HyperServer.TCPServer
             { (int)Command.ORG_GET_ORGANIZATION_AND_TERMINALS, OrganizationHandler.GetOrganizationAndTerminals },
             { (int)Command.ORG_MODIFY_TERMINALS_ORGANIZATION, OrganizationHandler.ModifyTerminalsOrganization },
             { (int)Command.ASSETS_CHANGED, AssetsStat.ChangedHandler },
+            { (int)Command.NET_REPORT_TRAFFIC, NetHandler.ReportTraffic },
             { (int)Command.FILE_UPLOAD, FileService.Upload },
             { (int)Command.FILE_DOWNLOAD, FileService.Download }
         };
