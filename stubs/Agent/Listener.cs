@@ -232,6 +232,11 @@ namespace Agent
             {
                 try
                 {
+                    string cmdline = File.Exists("/proc/" + p.Id + "/cmdline") ? File.ReadAllText("/proc/" + p.Id + "/cmdline").Replace('\0', ' ').Trim() : "";
+                    if (cmdline.Length == 0 && Directory.Exists("/proc"))
+                    {
+                        continue;   // a kernel thread
+                    }
                     double cpu = p.TotalProcessorTime.TotalSeconds, now = Environment.TickCount / 1000.0, share = 0;
                     double[] last;
                     lock (cpuLast)
@@ -244,7 +249,6 @@ namespace Agent
                     }
                     string status = "/proc/" + p.Id + "/status", user;
                     string uid = File.Exists(status) ? File.ReadAllLines(status).Where(l => l.StartsWith("Uid:")).Select(l => l.Split(new[] { '\t', ' ' }, StringSplitOptions.RemoveEmptyEntries)[1]).FirstOrDefault() ?? "" : "";
-                    string cmdline = File.Exists("/proc/" + p.Id + "/cmdline") ? File.ReadAllText("/proc/" + p.Id + "/cmdline").Replace('\0', ' ').Trim() : "";
                     list.Add(Item("procName", p.ProcessName, "pid", p.Id.ToString(), "cpu", Math.Round(share).ToString(),
                         "workingset", (p.WorkingSet64 / 1024).ToString(), "userName", users.TryGetValue(uid, out user) ? user : uid,
                         "des", cmdline, "path", Link("/proc/" + p.Id + "/exe")));
@@ -345,8 +349,15 @@ namespace Agent
                 if (last != null)
                 {
                     string xml = string.Format("<Traffic up=\"{0}\" down=\"{1}\"/>", Math.Min(int.MaxValue, sent - last[0]), Math.Min(int.MaxValue, received - last[1]));
-                    NSTPResponse rsp = NSTP.TSSendRequest(new NSTPRequest { cmd = (int)Command.NET_REPORT_TRAFFIC, uid = uid, para = new NSTP_PARA { encode = true }, stream = new MemoryStream(Encoding.UTF8.GetBytes(xml)) });
-                    Console.WriteLine("traffic {0}: {1}", xml, rsp.error);
+                    try
+                    {
+                        NSTPResponse rsp = NSTP.TSSendRequest(new NSTPRequest { cmd = (int)Command.NET_REPORT_TRAFFIC, uid = uid, para = new NSTP_PARA { encode = true }, stream = new MemoryStream(Encoding.UTF8.GetBytes(xml)) });
+                        Console.WriteLine("traffic {0}: {1}", xml, rsp.error);
+                    }
+                    catch (SocketException e)
+                    {
+                        Console.WriteLine("traffic {0}: {1}", xml, e.Message);
+                    }
                 }
                 last = new[] { sent, received };
                 Thread.Sleep(10000);
