@@ -55,13 +55,14 @@ namespace Agent
                     while ((header = Read(stream, 8)) != null)
                     {
                         short cmd = BitConverter.ToInt16(header, 2);
-                        string body = Encoding.UTF8.GetString(Read(stream, (int)BitConverter.ToUInt32(header, 4)) ?? new byte[0]);
-                        byte[] reply = Encoding.UTF8.GetBytes(Answer(cmd, body));
-                        stream.Write(BitConverter.GetBytes((short)0), 0, 2);
-                        stream.Write(BitConverter.GetBytes(cmd), 0, 2);
-                        stream.Write(BitConverter.GetBytes((uint)reply.Length), 0, 4);
+                        string text = Encoding.UTF8.GetString(Read(stream, (int)BitConverter.ToUInt32(header, 4)) ?? new byte[0]);
+                        byte[] body = Encoding.UTF8.GetBytes(Answer(cmd, text));
+                        byte[] reply = new byte[8 + body.Length];    // one write: the console reads the header in one Read
+                        BitConverter.GetBytes(cmd).CopyTo(reply, 2);
+                        BitConverter.GetBytes((uint)body.Length).CopyTo(reply, 4);
+                        body.CopyTo(reply, 8);
                         stream.Write(reply, 0, reply.Length);
-                        Console.WriteLine("command {0}: {1} bytes", cmd, reply.Length);
+                        Console.WriteLine("command {0}: {1} bytes", cmd, body.Length);
                     }
                 }
                 catch (IOException)
