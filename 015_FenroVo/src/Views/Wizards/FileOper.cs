@@ -1,9 +1,7 @@
 using System.Drawing;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-#if COMMON_EVENT_HANDLER
 using FenroVo.Views.PolicyMon;
-#endif
 using NSEC.Controls;
 using NSEC.Core.Models.Monitor;
 
@@ -34,13 +32,11 @@ namespace FenroVo.Views.Wizards
 
         private void slSetting_OpenLink(object sender, OpenLinkEventArgs e)
         {
-#if COMMON_EVENT_HANDLER
             using (FileOperMonForm form = new FileOperMonForm(additional))
             {
                 form.FileOperEvent += value => additional = value;
                 form.ShowDialog();
             }
-#endif
             slSetting.Text = FileMainData.GetFileOperMonData(additional).FileChoice == 0 ? "审计所有类型文件" : "审计指定类型文件";
         }
 
