@@ -61,6 +61,7 @@ namespace HyperServer
                 WorkerService.GetInstance();
                 IndepthAnalysis.GetInstance().Start();
                 TCPServer.NSTPServer.GetInstance().Start();
+                TCPServer.PanelServer.GetInstance().Start();
                 startTick = Environment.TickCount;
                 SetState(ServerState.Running);
             }
@@ -77,6 +78,7 @@ namespace HyperServer
                 SetState(ServerState.Pending);
                 IndepthAnalysis.GetInstance().Shutdown();
                 TCPServer.NSTPServer.GetInstance().Shutdown();
+                TCPServer.PanelServer.GetInstance().Shutdown();
                 SetState(ServerState.Stopped);
             }
         }

@@ -4,6 +4,10 @@ using System.Net.Sockets;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using System.Threading;
+using System.IO;
+using System.Text;
+using System.Runtime.InteropServices;
+using NSEC.Core.PO;
 
 namespace NSSPanel
 {
@@ -67,6 +71,62 @@ namespace NSSPanel
             // As a background thread it never keeps the process alive once the forms close.
             recvThread.IsBackground = true;
             recvThread.Start();
+        }
+
+        /// <summary>
+        /// リクエストを送信してレスポンスを受信する（8バイトの COMMAND ヘッダ + UTF-8 の XML）。
+        /// 送受信に失敗した場合は null を返す
+        /// </summary>
+        public string Send(short cmd, string reqXml)
+        {
+            int headerLen = Marshal.SizeOf(typeof(COMMAND));
+            byte[] header = new byte[headerLen];
+            IntPtr mem = Marshal.AllocHGlobal(headerLen);
+            try
+            {
+                lock (this)
+                {
+                    byte[] data = Encoding.UTF8.GetBytes(reqXml);
+                    COMMAND command;
+                    command.version = 10;
+                    command.command = cmd;
+                    command.dataLen = (uint)data.Length;
+                    Marshal.StructureToPtr(command, mem, false);
+                    Marshal.Copy(mem, header, 0, headerLen);
+
+                    NetworkStream stream = new NetworkStream(sock, false);
+                    stream.Write(header, 0, headerLen);
+                    stream.Write(data, 0, data.Length);
+
+                    //ヘッダ、続いて dataLen バイトのデータ部
+                    ReadFully(stream, header);
+                    Marshal.Copy(header, 0, mem, headerLen);
+                    command = (COMMAND)Marshal.PtrToStructure(mem, typeof(COMMAND));
+                    data = new byte[command.dataLen];
+                    ReadFully(stream, data);
+                    return Encoding.UTF8.GetString(data);
+                }
+            }
+            catch
+            {
+                return null;
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(mem);
+            }
+        }
+
+        private static void ReadFully(Stream stream, byte[] buffer)
+        {
+            for (int offset = 0, n; offset < buffer.Length; offset += n)
+            {
+                n = stream.Read(buffer, offset, buffer.Length - offset);
+                if (n <= 0)
+                {
+                    throw new IOException();
+                }
+            }
         }
 
         public Socket SOCKET
