@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Net.Sockets;
 using System.Text;
 using System.Reflection;
+using Common;
 using Common.PO;
 using HyperServer.TCPServer;
 using NSSPanel;
@@ -24,6 +26,8 @@ namespace Server.Tests
             string password = Convert.ToBase64String(Encoding.UTF8.GetBytes(Convert.ToBase64String(Encoding.UTF8.GetBytes("panel-pw"))));
             File.WriteAllText(config, "<config><global><password>" + password + "</password></global></config>");
             global::HyperServer.HyperServer.GetInstance().Start();
+            // the listener the server opened (without it the panel would show its error box and end the process)
+            using (new TcpClient("127.0.0.1", ServerProfile.THB_PORT)) { }
 
             // the test host's folder holds no FenroVo.exe.Config, so the server address is set as if read from it
             PanelData data = PanelData.GetInstance();
