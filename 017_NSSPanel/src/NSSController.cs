@@ -84,28 +84,25 @@ namespace NSSPanel
             IntPtr mem = Marshal.AllocHGlobal(headerLen);
             try
             {
-                lock (this)
-                {
-                    byte[] data = Encoding.UTF8.GetBytes(reqXml);
-                    COMMAND command;
-                    command.version = 10;
-                    command.command = cmd;
-                    command.dataLen = (uint)data.Length;
-                    Marshal.StructureToPtr(command, mem, false);
-                    Marshal.Copy(mem, header, 0, headerLen);
+                byte[] data = Encoding.UTF8.GetBytes(reqXml);
+                COMMAND command;
+                command.version = 10;
+                command.command = cmd;
+                command.dataLen = (uint)data.Length;
+                Marshal.StructureToPtr(command, mem, false);
+                Marshal.Copy(mem, header, 0, headerLen);
 
-                    NetworkStream stream = new NetworkStream(sock, false);
-                    stream.Write(header, 0, headerLen);
-                    stream.Write(data, 0, data.Length);
+                NetworkStream stream = new NetworkStream(sock, false);
+                stream.Write(header, 0, headerLen);
+                stream.Write(data, 0, data.Length);
 
-                    //ヘッダ、続いて dataLen バイトのデータ部
-                    ReadFully(stream, header);
-                    Marshal.Copy(header, 0, mem, headerLen);
-                    command = (COMMAND)Marshal.PtrToStructure(mem, typeof(COMMAND));
-                    data = new byte[command.dataLen];
-                    ReadFully(stream, data);
-                    return Encoding.UTF8.GetString(data);
-                }
+                //ヘッダ、続いて dataLen バイトのデータ部
+                ReadFully(stream, header);
+                Marshal.Copy(header, 0, mem, headerLen);
+                command = (COMMAND)Marshal.PtrToStructure(mem, typeof(COMMAND));
+                data = new byte[command.dataLen];
+                ReadFully(stream, data);
+                return Encoding.UTF8.GetString(data);
             }
             catch
             {

@@ -22,20 +22,14 @@ namespace HyperServer.TCPServer
      */
     public class PanelServer
     {
-        public const int CMD_LOGON = 0;
-        public const int CMD_STATE = 1;
-        public const int CMD_START = 2;
-        public const int CMD_STOP = 3;
-        public const int CMD_RESTART = 4;
+        private const int CMD_LOGON = 0;
+        private const int CMD_START = 2;
+        private const int CMD_STOP = 3;
+        private const int CMD_RESTART = 4;
 
         private static PanelServer instance;
         private TcpListener listener;
         private readonly HashSet<string> cookies = new HashSet<string>();
-
-        /// <summary>
-        /// 监听地址（测试时为 127.0.0.1）
-        /// </summary>
-        public IPAddress bindAddress = IPAddress.Any;
 
         public static PanelServer GetInstance()
         {
@@ -50,7 +44,7 @@ namespace HyperServer.TCPServer
             }
             try
             {
-                listener = new TcpListener(bindAddress, ServerProfile.THB_PORT);
+                listener = new TcpListener(IPAddress.Any, ServerProfile.THB_PORT);
                 listener.Start();
             }
             catch (Exception ex)
