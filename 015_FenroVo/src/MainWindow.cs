@@ -81,7 +81,7 @@ namespace FenroVo
             if (tp == null)
             {
                 tp = new TabPage(page) { Name = page };
-                tp.Controls.Add(new FlowLayoutPanel { Dock = DockStyle.Fill, Name = "groups" });
+                tp.Controls.Add(new FlowLayoutPanel { Dock = DockStyle.Fill, Name = "groups", WrapContents = false, AutoScroll = true });
                 tcRibbon.TabPages.Add(tp);
             }
             Control groups = tp.Controls["groups"];

@@ -21,8 +21,23 @@ namespace Console.Tests
 {
     /// <summary>Audit record queries, the information centre, the work statistics of one day.</summary>
     [Collection("db")]
-    public class AuditInfoCenterTests
+    public class AuditInfoCenterTests : IClassFixture<AuditInfoCenterTests.Rows>
     {
+        /// <summary>Deletes the rows of the static constructor once the class's tests have run.</summary>
+        public class Rows : IDisposable
+        {
+            public void Dispose()
+            {
+                using (MySqlConnection conn = DataCon.GetConnection())
+                using (MySqlCommand cmd = new MySqlCommand(@"DELETE FROM tbl_dept WHERE id IN ('t16-d1','t16-d2'); DELETE FROM tbl_computer WHERE uid IN ('t16-a','t16-b');
+DELETE FROM tbl_webrecord WHERE uid LIKE 't16-%'; DELETE FROM tbl_print WHERE uid LIKE 't16-%'; DELETE FROM tbl_fileoper WHERE uid LIKE 't16-%';", conn))
+                {
+                    conn.Open();
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
         static readonly string Yesterday = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd");
 
         //两个部门各一台终端：A（张三）的记录一条昨天、一条 40 天前，B（李四）的一条昨天

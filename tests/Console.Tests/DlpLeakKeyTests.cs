@@ -21,8 +21,18 @@ namespace Console.Tests
 {
     /// <summary>Leak-tracking records, the storage-key dialog's checks, one DLP rule through DLPType.</summary>
     [Collection("db")]
-    public class DlpLeakKeyTests
+    public class DlpLeakKeyTests : IClassFixture<DlpLeakKeyTests.Rows>
     {
+        /// <summary>Deletes the rows of the static constructor and of the tests once the class's tests have run.</summary>
+        public class Rows : IDisposable
+        {
+            public void Dispose()
+            {
+                Sql(@"DELETE FROM tbl_dept WHERE id IN ('t15-d1','t15-d2'); DELETE FROM tbl_computer WHERE uid IN ('t15-a','t15-b'); DELETE FROM tbl_leaktrack WHERE uid LIKE 't15-%';
+DELETE FROM tbl_system_diskcrypt_key WHERE disk_key LIKE 'Key-%'; DELETE FROM tbl_dlp_apprule WHERE guid = 't15-rule'");
+            }
+        }
+
         const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
         //两个部门各一台终端：A（张三）一条一小时前（有备份）、一条两天前、一条 40 天前，B（李四）一条今天、一条 10 天前
@@ -84,7 +94,7 @@ INSERT INTO tbl_leaktrack (uid, guid, des, file, rank, date) VALUES ('t15-a','g1
         [InlineData("Key-0123456789-0123456789", "Key-0123456789-0123456789", true)]
         public void StorageKeyNewForm_SavesOnlyAKeyOf8To30CharactersConfirmedTwice(string key, string confirm, bool saved)
         {
-            Sql("DELETE FROM tbl_system_diskcrypt_key");
+            Sql("DELETE FROM tbl_system_diskcrypt_key WHERE disk_key LIKE 'Key-%'");
             using (StorageKeyNewForm form = new StorageKeyNewForm(new StorageKeyData(), true))
             {
                 ((TextEdit)typeof(StorageKeyNewForm).GetField("teKey", Private).GetValue(form)).Text = key;
@@ -93,7 +103,7 @@ INSERT INTO tbl_leaktrack (uid, guid, des, file, rank, date) VALUES ('t15-a','g1
                 typeof(StorageKeyNewForm).GetMethod("sbOk_Click", Private).Invoke(form, new object[] { null, EventArgs.Empty });
             }
             List<StorageKeyData> keys = StorageKeyInfo.GetKeys();
-            Assert.Equal(saved ? new[] { key } : new string[0], keys.Select(k => k.secretkey));
+            Assert.Equal(saved ? new[] { key } : new string[0], keys.Select(k => k.secretkey).Where(k => k.StartsWith("Key-")));
         }
 
         [Fact]

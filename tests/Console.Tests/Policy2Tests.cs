@@ -21,8 +21,13 @@ namespace Console.Tests
 {
     /// <summary>The policy-2 list page and one of its editors (the firewall) against tbl_policy2.</summary>
     [Collection("db")]
-    public class Policy2Tests
+    public class Policy2Tests : IDisposable
     {
+        public void Dispose()
+        {
+            Sql("DELETE FROM tbl_policy2 WHERE policy_id IN (36, 35) AND name IN ('fw-a', 'fw-b', 'ipsec', 'old', 'new')");
+        }
+
         const string FirewallButton = "79797872-76B7-42DF-9EBB-B86D9AFF8C5B";
 
         static Policy2Tests()

@@ -28,8 +28,14 @@ namespace Console.Tests
     /// scripts/db.sh and the in-process server; terminals C-p1 (dept 9401) and C-p2 (dept 9402).
     /// </summary>
     [Collection("db")]
-    public class PolicyPagesTests
+    public class PolicyPagesTests : IDisposable
     {
+        public void Dispose()
+        {
+            Sql("DELETE FROM tbl_dept WHERE id IN ('9401', '9402'); DELETE FROM tbl_computer WHERE uid LIKE 'C-p_'; DELETE FROM tbl_policy WHERE uid LIKE 'C-p_';" +
+                "DELETE FROM tbl_screcord WHERE uid LIKE 'C-p_'; DELETE FROM tbl_session WHERE uid LIKE 'C-p_'");
+        }
+
         static PolicyPagesTests()
         {
             TestEnv.Start();

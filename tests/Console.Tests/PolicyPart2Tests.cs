@@ -29,8 +29,20 @@ namespace Console.Tests
     /// each saves two terminals through its model; the web and software libraries round-trip through the server.
     /// </summary>
     [Collection("db")]
-    public class PolicyPart2Tests
+    public class PolicyPart2Tests : IClassFixture<PolicyPart2Tests.Rows>
     {
+        /// <summary>Deletes the terminals of the static constructor and the rows saved for them once the class's tests have run.</summary>
+        public class Rows : IDisposable
+        {
+            public void Dispose()
+            {
+                foreach (string table in new[] { "tbl_computer", "tbl_policy", "tbl_gpolicy", "tbl_devcon", "tbl_roudisk", "tbl_webbanlist", "tbl_appban" })
+                {
+                    Sql("DELETE FROM " + table + " WHERE uid LIKE 'P13-%'");
+                }
+            }
+        }
+
         const string A = "P13-A", B = "P13-B";
         const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
 

@@ -15,8 +15,13 @@ namespace Console.Tests
 {
     /// <summary>The system settings (the product config on the server), administrator accounts, an operations model.</summary>
     [Collection("db")]
-    public class SettingTests
+    public class SettingTests : IDisposable
     {
+        public void Dispose()
+        {
+            Sql("DELETE FROM tbl_om_supportticket WHERE id LIKE 'st-%'; DELETE FROM tbl_computer WHERE uid = 'st-pc'");
+        }
+
         static SettingTests()
         {
             TestEnv.Start();

@@ -1,3 +1,4 @@
+using System;
 using System.Net;
 using HyperServer.TCPServer;
 using MySql.Data.MySqlClient;
@@ -33,5 +34,20 @@ namespace Console.Tests
     }
 
     [CollectionDefinition("db", DisableParallelization = true)]
-    public class DbCollection { }
+    public class DbCollection : ICollectionFixture<DbCollection.Admin>
+    {
+        /// <summary>Deletes the administrator of Start once the collection's tests have run.</summary>
+        public class Admin : IDisposable
+        {
+            public void Dispose()
+            {
+                using (MySqlConnection conn = DataCon.GetConnection())
+                using (MySqlCommand cmd = new MySqlCommand("DELETE FROM tbl_admin WHERE name = 'fv-admin'", conn))
+                {
+                    conn.Open();
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+    }
 }

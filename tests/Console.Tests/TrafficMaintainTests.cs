@@ -22,8 +22,17 @@ namespace Console.Tests
 {
     /// <summary>Traffic statistics of a period, the unit-aware sort of the live traffic list, the agent stand-in answering 016's client.</summary>
     [Collection("db")]
-    public class TrafficMaintainTests
+    public class TrafficMaintainTests : IDisposable
     {
+        public void Dispose()
+        {
+            Sql("DELETE FROM tbl_computer WHERE uid LIKE 't17-%'; DELETE FROM tbl_session WHERE uid LIKE 't17-%'; DELETE FROM tbl_stat_traffic WHERE uid LIKE 't17-%'");
+            if (Directory.Exists(Path.Combine(Path.GetTempPath(), "t17-agent")))
+            {
+                Directory.Delete(Path.Combine(Path.GetTempPath(), "t17-agent"), true);
+            }
+        }
+
         static void Sql(string sql)
         {
             using (MySqlConnection conn = DataCon.GetConnection())

@@ -12,8 +12,15 @@ using Xunit;
 namespace Core.Tests
 {
     [Collection("db")]
-    public class DataTablesTests
+    public class DataTablesTests : IDisposable
     {
+        public void Dispose()
+        {
+            TestEnv.Sql("DELETE FROM tbl_om_accounts WHERE sid = 'S-core'; DELETE FROM tbl_dept WHERE id = '9311'; DELETE FROM tbl_om_distribution WHERE guid = 'D-core';" +
+                "DELETE FROM tbl_computer WHERE uid IN ('C-as', 'C-rp'); DELETE FROM tbl_om_installed_software WHERE uid = 'C-as'; DELETE FROM tbl_om_assets WHERE uid = 'C-as';" +
+                "DELETE FROM tbl_webrecord WHERE uid = 'C-rp'; DELETE FROM tbl_stat_traffic WHERE uid = 'C-rp'; DELETE FROM tbl_internal_log WHERE message LIKE '%core export'");
+        }
+
         [Fact]
         public void Accounts_InsertReadUpdateDelete()
         {

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using NSEC.Core.Models;
 using NSEC.Core.Models.Organization;
@@ -8,8 +9,13 @@ using OrgUserInfoSettingData = NSEC.Core.Models.Organization.UserInfoSettingData
 namespace Core.Tests
 {
     [Collection("db")]
-    public class OrganizationTests
+    public class OrganizationTests : IDisposable
     {
+        public void Dispose()
+        {
+            TestEnv.Sql("DELETE FROM tbl_computer WHERE uid LIKE 'C-o%'; DELETE FROM tbl_dept WHERE id IN ('9301', '9302')");
+        }
+
         private static void Seed()
         {
             TestEnv.Sql("DELETE FROM tbl_computer WHERE uid LIKE 'C-o%'");

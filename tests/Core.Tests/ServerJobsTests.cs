@@ -12,8 +12,14 @@ using Xunit;
 namespace Core.Tests
 {
     [Collection("db")]
-    public class ServerJobsTests
+    public class ServerJobsTests : IDisposable
     {
+        public void Dispose()
+        {
+            TestEnv.Sql("DELETE FROM tbl_leaktrack WHERE uid = 'C-alert'; DELETE FROM tbl_admin WHERE name = 'core-admin';" +
+                "DELETE FROM tbl_policy2 WHERE policy_id = 9301; DELETE FROM tbl_policy WHERE policy_id = 9301");
+        }
+
         [Fact]
         public void ServerInfo_GivesTheServersClock()
         {

@@ -16,9 +16,19 @@ namespace Server.Tests
     /// The console's requests, sent through the real listener as the console callers send them.
     /// </summary>
     [Collection("db")]
-    public class NSTPManagerTests
+    public class NSTPManagerTests : IDisposable
     {
         const string UID = "T-mgr";
+
+        public void Dispose()
+        {
+            foreach (string table in new[] { "tbl_computer", "tbl_policy", "tbl_om_assets", "tbl_stat_basic", "tbl_stat_traffic", "tbl_leaktrack" })
+            {
+                TestDb.Scalar("DELETE FROM " + table + " WHERE uid = @p0", UID);
+            }
+            TestDb.Scalar("DELETE FROM tbl_session WHERE uid IN (@p0, 'T-mgr-live')", UID);
+            TestDb.Scalar("DELETE FROM tbl_admin WHERE name = 'mgr-test'");
+        }
 
         static void AddTerminal()
         {
@@ -35,12 +45,14 @@ namespace Server.Tests
         }
 
         [Fact]
-        public void TerminalPolicies_FromPolicyPool()
+        public void TerminalPolicies_OfAPolicyJustSaved_AfterTheConsolesNotice()
         {
             TestDb.Scalar("DELETE FROM tbl_policy WHERE uid = @p0", UID);
-            TestDb.Scalar("INSERT INTO tbl_policy (policy_id, uid, update_date, additional) VALUES (77, @p0, NOW(), '')", UID);
             PolicyPool.GetInstance().Refresh(true);
-            Assert.True(TestDb.WaitFor(() => PolicyPool.GetInstance().GetUserPolicies(UID).Exists(p => p.policy_id == 77), 10));
+            TestDb.Scalar("INSERT INTO tbl_policy (policy_id, uid, update_date, additional) VALUES (77, @p0, NOW(), '')", UID);
+            // the console saves a policy, then sends the notice naming its terminals
+            Assert.Equal(NSTPError.TS_ERROR_SUCCESS, NSTPTestServer.Send(Command.MANAGER_CLIENT_NOTIFY, null,
+                "<?xml version=\"1.0\" encoding=\"UTF-8\"?><terminals><terminal mask=\"1\" uid=\"T-mgr\"/></terminals>").error);
 
             NSTPResponse rsp = NSTPTestServer.Send(Command.MANAGER_TERMINAL_POLICY, UID, null);
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, rsp.error);

@@ -52,9 +52,18 @@ namespace Server.Tests
     }
 
     [Collection("db")]
-    public class NSTPTests
+    public class NSTPTests : IDisposable
     {
         const string UID = "T-nstp";
+
+        public void Dispose()
+        {
+            foreach (string table in new[] { "tbl_internal_log", "tbl_om_supportticket", "tbl_computer", "tbl_om_installed_software", "tbl_om_assets" })
+            {
+                TestDb.Scalar("DELETE FROM " + table + " WHERE uid = @p0", UID);
+            }
+            TestDb.Scalar("DELETE FROM tbl_nac_device WHERE nac_id = 'nstp-1'");
+        }
 
         [Fact]
         public void InternalNotice_IsSaved()
@@ -102,7 +111,6 @@ namespace Server.Tests
             Assert.Equal(NSTPError.TS_ERROR_SUCCESS, rsp.error);
             XmlElement item = (XmlElement)NSTPTestServer.Xml(rsp).SelectSingleNode("OrganizationInfo/Terminals/item[@uid='T-nstp']");
             Assert.Equal("42", item.GetAttribute("parent_id"));
-            TestDb.Scalar("DELETE FROM tbl_computer WHERE uid = @p0", UID);
         }
 
         [Fact]
@@ -119,6 +127,7 @@ namespace Server.Tests
             Assert.Equal("19.00", TestDb.Scalar("SELECT version FROM tbl_om_installed_software WHERE uid = @p0 AND name = '7-Zip'", UID));
             Assert.Equal(xml, Encoding.UTF8.GetString(NSTP.TSDownloadFileToBuffer("\\static\\data\\softinfo\\T-nstp.xml", zlib)));
             Assert.Null(NSTP.TSDownloadFileToBuffer("\\static\\data\\softinfo\\none.xml", zlib));
+            File.Delete(local);
         }
 
         [Fact]
@@ -131,6 +140,7 @@ namespace Server.Tests
 
             Assert.True(NSTP.TSUploadFile(local, "\\static\\data\\assets\\T-nstp.xml"));
             Assert.Equal("Intel Core i5", TestDb.Scalar("SELECT mark FROM tbl_om_assets WHERE uid = @p0 AND type = 3", UID));
+            File.Delete(local);
         }
 
         [Fact]

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Net.Sockets;
 using System.Text;
-using System.Reflection;
+using System.Windows.Forms;
 using Common;
 using Common.PO;
 using HyperServer.TCPServer;
@@ -29,9 +29,25 @@ namespace Server.Tests
             // the listener the server opened (without it the panel would show its error box and end the process)
             using (new TcpClient("127.0.0.1", ServerProfile.THB_PORT)) { }
 
-            // the test host's folder holds no FenroVo.exe.Config, so the server address is set as if read from it
-            PanelData data = PanelData.GetInstance();
-            typeof(PanelData).GetField("serverIp", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(data, "127.0.0.1");
+            // PanelData reads FenroVo.exe.Config beside the running program (here the test host): the console's
+            // config as the build writes it into bin/console, where NSSPanel.exe reads it
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "Security.sln")))
+            {
+                root = Path.GetDirectoryName(root);
+            }
+            string shipped = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "FenroVo.exe.Config");
+            File.Copy(Path.Combine(root, "bin", "console", "FenroVo.exe.config"), shipped, true);
+            PanelData data;
+            try
+            {
+                data = PanelData.GetInstance();
+            }
+            finally
+            {
+                File.Delete(shipped);
+            }
+            Assert.Equal("127.0.0.1", data.GetServerIp());
             NSSController panel = NSSController.GetInstance();
             Assert.Equal("", data.getResponseData(panel.Send(0, data.LogonRequest("wrong"))));
             string cookie = data.getResponseData(panel.Send(0, data.LogonRequest("panel-pw")));

@@ -14,8 +14,16 @@ using Xunit;
 namespace Server.Tests
 {
     [Collection("db")]
-    public class ServerStartTests
+    public class ServerStartTests : IDisposable
     {
+        public void Dispose()
+        {
+            TestDb.Scalar("DELETE FROM tbl_policy2 WHERE policy_id IN (9101, 9102)");
+            TestDb.Scalar("DELETE FROM tbl_computer WHERE uid IN ('T-1', 'T-2', 'T-3')");
+            TestDb.Scalar("DELETE FROM tbl_stat_traffic WHERE uid = 'T-traffic'");
+            TestDb.Scalar("DELETE FROM tbl_stat_basic WHERE uid = 'T-stat'");
+        }
+
         [Fact]
         public void TSConsoleHost_StartsServerAndPrintsCounters()
         {

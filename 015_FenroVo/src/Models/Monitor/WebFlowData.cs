@@ -24,11 +24,12 @@ namespace FenroVo.Models.Monitor
     }
 
     /// <summary>
-    /// 实时流量：各终端今天的流量（服务器 TrafficStat 写入 tbl_stat_traffic），速率为与上次读取之差除以间隔
+    /// 实时流量：各终端今天的流量（服务器 TrafficStat 每分钟写入 tbl_stat_traffic），速率为总量的增量除以
+    /// 距上次变化的时间，显示到总量再次变化
     /// </summary>
     public class WebFlowData
     {
-        //上次读取：uid -> {up, down, 时刻(ticks)}
+        //上次读取：uid -> {up, down, 总量变化的时刻(ticks，首次读取为 0), 发送速率, 接收速率}
         private static readonly Hashtable last = new Hashtable();
 
         public List<netTraffic> NetList
@@ -53,14 +54,19 @@ namespace FenroVo.Models.Monitor
                                 }
                                 long up = Convert.ToInt64(reader["up"]), down = Convert.ToInt64(reader["down"]), now = DateTime.Now.Ticks;
                                 long[] prev = last[computer.uid] as long[];
-                                last[computer.uid] = new long[] { up, down, now };
-                                double seconds = prev == null ? 0 : TimeSpan.FromTicks(now - prev[2]).TotalSeconds;
+                                if (prev == null || prev[0] != up || prev[1] != down)
+                                {
+                                    //首次读取时不知总量上次变化的时刻，速率从下次变化算起
+                                    double seconds = prev == null || prev[2] == 0 ? 0 : TimeSpan.FromTicks(now - prev[2]).TotalSeconds;
+                                    prev = new long[] { up, down, prev == null ? 0 : now, Rate(prev == null ? 0 : up - prev[0], seconds), Rate(prev == null ? 0 : down - prev[1], seconds) };
+                                    last[computer.uid] = prev;
+                                }
                                 list.Add(new netTraffic
                                 {
                                     userName = computer.userName,
                                     ip = computer.ip,
-                                    down = Rate(prev == null ? 0 : down - prev[1], seconds),
-                                    up = Rate(prev == null ? 0 : up - prev[0], seconds),
+                                    down = CommonUtil.GetFlowData(prev[4]) + "/s",
+                                    up = CommonUtil.GetFlowData(prev[3]) + "/s",
                                     totalDown = CommonUtil.GetFlowData(down),
                                     totalUp = CommonUtil.GetFlowData(up),
                                     UID = computer.uid
@@ -77,10 +83,10 @@ namespace FenroVo.Models.Monitor
             }
         }
 
-        //字节增量换成每秒的速率（新的一天从 0 开始时不为负）
-        private static string Rate(long bytes, double seconds)
+        //字节增量换成每秒的字节数（新的一天从 0 开始时不为负）
+        private static long Rate(long bytes, double seconds)
         {
-            return CommonUtil.GetFlowData(seconds > 0 && bytes > 0 ? bytes / seconds : 0) + "/s";
+            return seconds > 0 && bytes > 0 ? (long)(bytes / seconds) : 0;
         }
     }
 }

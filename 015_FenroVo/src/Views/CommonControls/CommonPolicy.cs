@@ -89,9 +89,10 @@ namespace FenroVo.Views.CommonControls
         /// </summary>
         private void InitView()
         {
-            // Reset on every load: only categories 4, 6 and 9 show the link again, so a link left
-            // from a previous category would otherwise stay visible.
+            // Reset on every load: only categories 4, 6 and 9 show the link again (and only 4 the type
+            // column), so a link or column left from a previous category would otherwise stay visible.
             slSetting.Visible = false;
+            gcType.Visible = false;
             string eventId;
             if (UILayout.GetInstance().RibbonStyle)
             {

@@ -125,10 +125,12 @@ namespace HyperServer.TCPServer.RequestHandler.Manager
         }
 
         /// <summary>
-        /// 15 客户端通知 &lt;terminals&gt;&lt;terminal mask uid/&gt;…：在线终端的会话置通知位
+        /// 15 客户端通知 &lt;terminals&gt;&lt;terminal mask uid/&gt;…：控制台保存或删除策略后发出，
+        /// 先重读策略池，再给在线终端的会话置通知位
         /// </summary>
         public static ResponseInfo ClientNotify(RequestInfo req)
         {
+            PolicyPool.GetInstance().Refresh(true);
             foreach (XmlNode node in Load(req).SelectNodes("terminal"))
             {
                 ClientSession session = ClientSessionPool.GetInstance().GetSession(((XmlElement)node).GetAttribute("uid"));
