@@ -110,7 +110,7 @@ namespace FenroVo
             // tcRibbon
             // 
             this.tcRibbon.Dock = DockStyle.Top;
-            this.tcRibbon.Height = 118;
+            this.tcRibbon.Height = 150;
             this.tcRibbon.Name = "tcRibbon";
             // 
             // pcContent

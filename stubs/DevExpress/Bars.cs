@@ -95,7 +95,8 @@ namespace DevExpress.XtraBars
     public class BarDockControl : Control { }
     public class StandaloneBarDockControl : BarDockControl
     {
-        readonly ToolStrip strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, RenderMode = ToolStripRenderMode.System };
+        // a flow layout keeps every item on the strip as the designer sized it, never behind an overflow button
+        readonly ToolStrip strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, RenderMode = ToolStripRenderMode.System, LayoutStyle = ToolStripLayoutStyle.Flow };
         public StandaloneBarDockControl() { Controls.Add(strip); }
         internal void Show(Bar bar) { strip.SuspendLayout(); LinkPersistInfo.Fill(strip.Items, bar.LinksPersistInfo, false); strip.ResumeLayout(); }
     }

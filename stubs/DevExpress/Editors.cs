@@ -317,8 +317,10 @@ namespace DevExpress.XtraEditors
             return n;
         }
         public new RepositoryItemSpinEdit Properties { get { return (RepositoryItemSpinEdit)base.Properties; } }
-        public decimal Value { get { return value; } set { this.value = value; Show(); RaiseEditValueChanged(); } }
-        public override object EditValue { get { return value; } set { Value = value == null || value is DBNull || "".Equals(value) ? 0 : Convert.ToDecimal(value); } }
+        public decimal Value { get { return Shown; } set { this.value = value; Show(); RaiseEditValueChanged(); } }
+        public override object EditValue { get { return Shown; } set { Value = value == null || value is DBNull || "".Equals(value) ? 0 : Convert.ToDecimal(value); } }
+        // what the box shows: a typed number counts before the box validates it
+        decimal Shown { get { var n = (NumericUpDown)Inner; decimal typed; return decimal.TryParse(n.Text, out typed) ? Math.Max(n.Minimum, Math.Min(n.Maximum, typed)) : value; } }
         void Show()
         {
             var n = (NumericUpDown)Inner;
@@ -870,8 +872,17 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             object value = (control as BaseEdit)?.EditValue ?? control.Text ?? "";
             bool ok = rule.Validate(control, value);
             RemoveControlError(control);
-            if (!ok) (rule.ErrorType == ErrorType.Information ? info : error).SetError(control, rule.ErrorText ?? "");
+            if (!ok) SetError(rule.ErrorType == ErrorType.Information ? info : error, control, rule.ErrorText ?? "");
             return ok;
+        }
+        // the icon sits inside the editor's right edge in front of the controls beside it, where DevExpress draws it
+        // (Mono's ErrorProvider puts its icon window, an ErrorWindow, into the parent behind the other controls)
+        static void SetError(ErrorProvider provider, Control control, string text)
+        {
+            provider.SetIconPadding(control, -18);
+            provider.SetError(control, text);
+            if (control.Parent != null)
+                foreach (var c in control.Parent.Controls.Cast<Control>().Where(c => c.Visible && c.GetType().Name == "ErrorWindow" && c.Bounds.IntersectsWith(control.Bounds)).ToList()) c.BringToFront();
         }
         public void RemoveControlError(Control control) { error.SetError(control, ""); info.SetError(control, ""); }
         public void SetIconAlignment(Control control, ErrorIconAlignment alignment) { error.SetIconAlignment(control, alignment); info.SetIconAlignment(control, alignment); }

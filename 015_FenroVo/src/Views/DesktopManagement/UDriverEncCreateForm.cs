@@ -81,9 +81,10 @@ namespace FenroVo.Views.DesktopManagement
 
             dxvpMsg.SetValidationRule(this.teDevice, conditionValidationRule);
 
-            // The same rule object is registered for both controls, so changing its text here may
-            // also change the message shown for the device.
+            conditionValidationRule = new ConditionValidationRule();
+            conditionValidationRule.ConditionOperator = ConditionOperator.IsNotBlank;
             conditionValidationRule.ErrorText = "密钥不能为空！";
+            conditionValidationRule.ErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType.Information;
 
             dxvpMsg.SetValidationRule(this.icbeKeys, conditionValidationRule);
         }
