@@ -23,14 +23,17 @@ namespace Console.Tests
     [Collection("db")]
     public class AuditInfoCenterTests : IClassFixture<AuditInfoCenterTests.Rows>
     {
+        const string DeleteRows = @"
+DELETE FROM tbl_dept WHERE id IN ('t16-d1','t16-d2'); DELETE FROM tbl_computer WHERE uid IN ('t16-a','t16-b');
+DELETE FROM tbl_webrecord WHERE uid LIKE 't16-%'; DELETE FROM tbl_print WHERE uid LIKE 't16-%'; DELETE FROM tbl_fileoper WHERE uid LIKE 't16-%';";
+
         /// <summary>Deletes the rows of the static constructor once the class's tests have run.</summary>
         public class Rows : IDisposable
         {
             public void Dispose()
             {
                 using (MySqlConnection conn = DataCon.GetConnection())
-                using (MySqlCommand cmd = new MySqlCommand(@"DELETE FROM tbl_dept WHERE id IN ('t16-d1','t16-d2'); DELETE FROM tbl_computer WHERE uid IN ('t16-a','t16-b');
-DELETE FROM tbl_webrecord WHERE uid LIKE 't16-%'; DELETE FROM tbl_print WHERE uid LIKE 't16-%'; DELETE FROM tbl_fileoper WHERE uid LIKE 't16-%';", conn))
+                using (MySqlCommand cmd = new MySqlCommand(DeleteRows, conn))
                 {
                     conn.Open();
                     cmd.ExecuteNonQuery();
@@ -45,9 +48,7 @@ DELETE FROM tbl_webrecord WHERE uid LIKE 't16-%'; DELETE FROM tbl_print WHERE ui
         {
             TestEnv.Start();
             using (MySqlConnection conn = DataCon.GetConnection())
-            using (MySqlCommand cmd = new MySqlCommand(@"
-DELETE FROM tbl_dept WHERE id IN ('t16-d1','t16-d2'); DELETE FROM tbl_computer WHERE uid IN ('t16-a','t16-b');
-DELETE FROM tbl_webrecord WHERE uid LIKE 't16-%'; DELETE FROM tbl_print WHERE uid LIKE 't16-%'; DELETE FROM tbl_fileoper WHERE uid LIKE 't16-%';
+            using (MySqlCommand cmd = new MySqlCommand(DeleteRows + @"
 INSERT INTO tbl_dept (id, dept_name) VALUES ('t16-d1','研发部'), ('t16-d2','财务部');
 INSERT INTO tbl_computer (uid, ip, user_name, dept, mark, version) VALUES ('t16-a','127.0.0.1','张三','t16-d1',128,'3.2.1'), ('t16-b','127.0.0.1','李四','t16-d2',128,'3.2.0');
 INSERT INTO tbl_webrecord (uid, title, url, date) VALUES ('t16-a','新闻','http://a/1',NOW() - INTERVAL 1 DAY), ('t16-a','旧','http://a/2',NOW() - INTERVAL 40 DAY), ('t16-b','报表','http://b/1',NOW() - INTERVAL 1 DAY);

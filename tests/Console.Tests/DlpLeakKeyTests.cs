@@ -28,12 +28,12 @@ namespace Console.Tests
         {
             public void Dispose()
             {
-                Sql(@"DELETE FROM tbl_dept WHERE id IN ('t15-d1','t15-d2'); DELETE FROM tbl_computer WHERE uid IN ('t15-a','t15-b'); DELETE FROM tbl_leaktrack WHERE uid LIKE 't15-%';
-DELETE FROM tbl_system_diskcrypt_key WHERE disk_key LIKE 'Key-%'; DELETE FROM tbl_dlp_apprule WHERE guid = 't15-rule'");
+                Sql(DeleteRows + "DELETE FROM tbl_system_diskcrypt_key WHERE disk_key LIKE 'Key-%'; DELETE FROM tbl_dlp_apprule WHERE guid = 't15-rule'");
             }
         }
 
         const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+        const string DeleteRows = "DELETE FROM tbl_dept WHERE id IN ('t15-d1','t15-d2'); DELETE FROM tbl_computer WHERE uid IN ('t15-a','t15-b'); DELETE FROM tbl_leaktrack WHERE uid LIKE 't15-%';";
 
         //两个部门各一台终端：A（张三）一条一小时前（有备份）、一条两天前、一条 40 天前，B（李四）一条今天、一条 10 天前
         static DlpLeakKeyTests()
@@ -43,7 +43,7 @@ DELETE FROM tbl_system_diskcrypt_key WHERE disk_key LIKE 'Key-%'; DELETE FROM tb
             string dataDir = NSEC.Core.AppProfile.DataDir.Replace('\\', '/');
             Directory.CreateDirectory(dataDir);
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "suffix.db"), Path.Combine(dataDir, "suffix.db"), true);
-            Sql(@"DELETE FROM tbl_dept WHERE id IN ('t15-d1','t15-d2'); DELETE FROM tbl_computer WHERE uid IN ('t15-a','t15-b'); DELETE FROM tbl_leaktrack WHERE uid LIKE 't15-%';
+            Sql(DeleteRows + @"
 INSERT INTO tbl_dept (id, dept_name) VALUES ('t15-d1','研发部'), ('t15-d2','财务部');
 INSERT INTO tbl_computer (uid, ip, user_name, dept, mark, version) VALUES ('t15-a','127.0.0.1','张三','t15-d1',128,'1'), ('t15-b','127.0.0.1','李四','t15-d2',128,'1');
 INSERT INTO tbl_leaktrack (uid, guid, des, file, rank, date) VALUES ('t15-a','g1','U盘','D:\\a\\方案.docx',3,NOW() - INTERVAL 1 HOUR), ('t15-a','','邮件','D:\\报价.xlsx',2,NOW() - INTERVAL 2 DAY),
