@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Net.Sockets;
+using System.Threading;
+using Common;
 using Common.PO;
 using Microsoft.Win32;
 using TSMgr;
@@ -12,7 +15,7 @@ namespace Hosts.Tests
     /// <summary>
     /// ServerCtrl.GetServerState from the processes and the State value the server writes. The
     /// processes are copies of sleep named TSMgrSvc / TSHost: Mono names a process after its
-    /// executable.
+    /// executable. StartServer / ShutdownServer run in bin/server, where TSMgr is started.
     /// </summary>
     public class ServerCtrlTests : IDisposable
     {
@@ -78,6 +81,50 @@ namespace Hosts.Tests
                     else
                         key.DeleteValue("State", false);
                 }
+            }
+        }
+
+        static bool Listens()
+        {
+            try
+            {
+                using (new TcpClient("127.0.0.1", ServerProfile.MasterServer_Port)) { }
+                return true;
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
+        }
+
+        static bool Within(int seconds, Func<bool> done)
+        {
+            for (int i = 0; i < seconds * 4 && !done(); i++)
+                Thread.Sleep(250);
+            return done();
+        }
+
+        [Fact]
+        public void StartServer_TheServerListens_ShutdownServer_ItStops()
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "Security.sln")))
+                root = Path.GetDirectoryName(root);
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.Combine(root, "bin", "server");
+            try
+            {
+                Assert.False(Listens());
+                ServerCtrl.StartServer();
+                Assert.True(Within(30, Listens));
+                ServerCtrl.ShutdownServer();
+                Assert.True(Within(10, () => !Listens()));
+            }
+            finally
+            {
+                if (File.Exists("TSMgrSvc.pid"))
+                    ServerCtrl.ShutdownServer();
+                Environment.CurrentDirectory = cwd;
             }
         }
 
