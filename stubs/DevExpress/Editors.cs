@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
@@ -357,6 +358,8 @@ namespace DevExpress.XtraEditors
             var p = Properties;
             if (p == null) return;
             string f = !string.IsNullOrEmpty(p.Mask.EditMask) ? p.Mask.EditMask : p.DisplayFormat.FormatString;
+            // one character is a standard pattern of the culture ("t" its short time), not a custom format
+            if (f != null && f.Length == 1) f = CultureInfo.CurrentCulture.DateTimeFormat.GetAllDateTimePatterns(f[0])[0];
             if (!string.IsNullOrEmpty(f)) ((DateTimePicker)Inner).CustomFormat = f;
         }
     }
