@@ -50,7 +50,7 @@ namespace NSEC.Controls.CustomView
                     {
                         // Values are compared as strings, so a boxed 42 and 42L both match as
                         // "42".
-                        if (this.gvDetails.GetRowCellValue(i, this.gvDetails.Columns["id"]).ToString().Equals(key.ToString()))
+                        if (Convert.ToString(this.gvDetails.GetRowCellValue(i, this.gvDetails.Columns["id"])).Equals(key.ToString()))
                         {
                             this.gvDetails.FocusedRowHandle = i;
                             positionTag = false;
