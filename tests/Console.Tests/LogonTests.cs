@@ -77,6 +77,13 @@ namespace Console.Tests
                 Assert.Equal("fv-admin", Field<TextEdit>(again, "teUserName").Text);
                 Assert.Equal("fv-pw", Field<TextEdit>(again, "tePassword").Text);
             }
+            // A logon without 记住密码 forgets the password saved before.
+            using (LogonForm form = new LogonForm())
+            {
+                string post;
+                Assert.Equal("Success", Logon(form, "fv-admin", "fv-pw", false, out post));
+            }
+            Assert.True(string.IsNullOrEmpty(LocalConfig.GetInstance().LogonPassword));
         }
     }
 }

@@ -267,11 +267,15 @@ namespace NSEC.Controls.Logon
 				LocalConfig.GetInstance().LogonAuto = this.bAutoLogin;
 				LocalConfig.GetInstance().LogonSavePsw = this.bSavePwd;
 				LocalConfig.GetInstance().LogonUserName = this.strUsername;
-				// The password is written to local config only when "save password" was checked at
-				// click time.
+				// The password is kept in local config only when "save password" was checked at
+				// click time; otherwise any stored password is cleared.
 				if (this.bSavePwd)
 				{
 					LocalConfig.GetInstance().LogonPassword = this.strPassword;
+				}
+				else
+				{
+					LocalConfig.GetInstance().LogonPassword = string.Empty;
 				}
 				LocalConfig.GetInstance().Save();
 				synchronizationContext.Post(new SendOrPostCallback(this.CloseForm), true);

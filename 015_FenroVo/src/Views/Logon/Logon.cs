@@ -184,9 +184,13 @@ namespace FenroVo.Views.Logon
                 LogonConfig.GetInstance().setAutoLoginCheck(this.bAutoLogin);
                 LogonConfig.GetInstance().setSavePwdCheck(this.bSavePwd);
                 LogonConfig.GetInstance().setSaveUserStr(this.strUsername);
-                // The password is stored only when the save option is checked.
+                // The password is stored only when the save option is checked; otherwise any
+                // stored password is cleared.
                 if (this.bSavePwd) {
                     LogonConfig.GetInstance().setSavePwdStr(this.strPassword);
+                }
+                else {
+                    LogonConfig.GetInstance().setSavePwdStr(string.Empty);
                 }
                 uiContext.Post(new SendOrPostCallback(closeForm), true);
             }
