@@ -101,7 +101,7 @@ namespace Common.Dao
                         foreach (DataRow row in dst.Tables[0].Rows)
                         {
                             string uids = row["uids"] == null ? "" : row["uids"].ToString();
-                            if (!uids.Contains(uid))
+                            if (uids != "*" && !uids.Split(';').Contains(uid))
                                 shouldUpdate.Add(Convert.ToInt32(row["policy_id"]));
                             policies.Remove(Convert.ToInt32(row["policy_id"]));
                         }
