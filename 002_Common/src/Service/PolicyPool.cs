@@ -101,17 +101,18 @@ namespace Common.Service
 
         private void Refresh()
         {
-            lstAllPolicies2 = PolicyDao.GetPolicies2();
-            lstAllPolicies1 = PolicyDao.GetPolicies1();
+            List<PolicyInternal2> policies2 = PolicyDao.GetPolicies2();
+            List<PolicyInternal1> policies1 = PolicyDao.GetPolicies1();
             lock (this.htPolicies.SyncRoot)
             {
-                if (lstAllPolicies1 != null && lstAllPolicies2 != null)
+                if (policies1 != null && policies2 != null)
                 {
                     this.htPolicies.Clear();
                     this.allUsersPolicies.Clear();
                 }
-                if (this.lstAllPolicies2 != null)
+                if (policies2 != null)
                 {
+                    this.lstAllPolicies2 = policies2;
                     foreach (PolicyInternal2 tmp in this.lstAllPolicies2)
                     {
                         if (tmp.bAllUsers)
@@ -136,8 +137,9 @@ namespace Common.Service
                         }
                     }
                 }
-                if (this.lstAllPolicies1 != null)
+                if (policies1 != null)
                 {
+                    this.lstAllPolicies1 = policies1;
                     foreach (PolicyInternal1 tmp in this.lstAllPolicies1)
                     {
                         if (this.htPolicies.Contains(tmp.uid))
@@ -164,7 +166,7 @@ namespace Common.Service
                             this.htPolicies.Add(tmp.uid, lstPolicies);
                         }
                     }//End:foreach(PolicyInternal1 ...)
-                }//End:if(lstAllPolicies1 != null)
+                }//End:if(policies1 != null)
             }
         }
 
