@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using MySql.Data.MySqlClient;
 using Common.DB;
+using NSEC.Util;
 
 namespace RequestHandler1.RequestHandler.Operations
 {
@@ -14,12 +15,18 @@ namespace RequestHandler1.RequestHandler.Operations
         public static bool InsertMysql(string uid, List<AssetsInfo> Info)
         {
             bool success = false;
+            bool failed = false;
 
             // connect mysql
             MySqlConnection conn = DBCPool.GetInstance().GetConnection(DB_Type.DB_TYPE_SLAVE);
+            if (conn == null)
+            {
+                return false;
+            }
+            MySqlTransaction trans = conn.BeginTransaction();
 
             // delete old asset
-            MySqlCommand cmd = new MySqlCommand("DELETE FROM tbl_om_assets WHERE uid = @uid AND type BETWEEN 2 AND 16;", conn);
+            MySqlCommand cmd = new MySqlCommand("DELETE FROM tbl_om_assets WHERE uid = @uid AND type BETWEEN 2 AND 16;", conn, trans);
             try
             {
                 cmd.Parameters.AddWithValue("@uid", uid);
@@ -41,7 +48,7 @@ namespace RequestHandler1.RequestHandler.Operations
             {
                 cmd = new MySqlCommand("INSERT INTO tbl_om_assets(" +
             "type, mark, update_time, uid) " +
-            "VALUES (@type, @mark, @update_time, @uid)", conn);
+            "VALUES (@type, @mark, @update_time, @uid)", conn, trans);
                 try
                 {
                     cmd.Parameters.AddWithValue("@uid", uid);
@@ -54,12 +61,27 @@ namespace RequestHandler1.RequestHandler.Operations
                 }
                 catch (Exception ex)
                 {
-
+                    Logger.Log(LOG_LEVEL.ERROR, ex, "AssetsDao!InsertMysql " + uid);
+                    failed = true;
+                    success = false;
+                    break;
                 }
                 finally
                 {
                     cmd.Parameters.Clear();
                 }
+            }
+            try
+            {
+                if (failed)
+                    trans.Rollback();
+                else
+                    trans.Commit();
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(LOG_LEVEL.ERROR, ex, "AssetsDao!InsertMysql " + uid);
+                success = false;
             }
             cmd.Dispose();
 

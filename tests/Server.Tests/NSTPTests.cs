@@ -140,6 +140,10 @@ namespace Server.Tests
 
             Assert.True(NSTP.TSUploadFile(local, "\\static\\data\\assets\\T-nstp.xml"));
             Assert.Equal("Intel Core i5", TestDb.Scalar("SELECT mark FROM tbl_om_assets WHERE uid = @p0 AND type = 3", UID));
+            // A report with a value longer than the column holds keeps the stored inventory whole.
+            File.WriteAllText(local, "<speccydata><s title=\"CPU\"><e title=\"Intel Core i7\"/><e title=\"" + new string('x', 300) + "\"/></s></speccydata>");
+            Assert.True(NSTP.TSUploadFile(local, "\\static\\data\\assets\\T-nstp.xml"));
+            Assert.Equal("Intel Core i5", TestDb.Scalar("SELECT GROUP_CONCAT(mark) FROM tbl_om_assets WHERE uid = @p0 AND type = 3", UID));
             File.Delete(local);
         }
 
