@@ -76,8 +76,8 @@ namespace HyperServer.Service.Net
 
         private void SaveRecords()
         {
-            // Entries are copied under the lock and written outside it, so RecordTraffic is not
-            // blocked while the database is busy.
+            // Entries are taken out of the table under the lock and written outside it, so
+            // RecordTraffic is not blocked while the database is busy.
             List<TrafficData> lstData = new List<TrafficData>();
             lock(pcTraffic.SyncRoot)
             {
@@ -86,6 +86,7 @@ namespace HyperServer.Service.Net
                     TrafficData td = de.Value as TrafficData;
                     lstData.Add(td);
                 }
+                pcTraffic.Clear();
             }
             // With nothing recorded, no connection is taken.
             if (lstData.Count <= 0)
@@ -114,7 +115,7 @@ namespace HyperServer.Service.Net
                         }
                         catch
                         {
-                            // A failed row keeps success false, so its entry is not removed and is
+                            // A failed row keeps success false, so its amounts are put back and
                             // retried on the next flush.
                             td.success = false;
                         }
@@ -134,13 +135,23 @@ namespace HyperServer.Service.Net
                 DBCPool.GetInstance().ReleaseConnection(conn);
             }
 
-            // Only entries written successfully are dropped from the table.
+            // Entries not written successfully are put back into the table.
             lock (pcTraffic.SyncRoot)
             {
                 foreach (TrafficData td in lstData)
                 {
-                    if (td.success && pcTraffic.Contains(td.uid))
-                        pcTraffic.Remove(td.uid);
+                    if (td.success)
+                        continue;
+                    TrafficData cur = pcTraffic[td.uid] as TrafficData;
+                    if (cur == null)
+                    {
+                        pcTraffic[td.uid] = td;
+                    }
+                    else
+                    {
+                        cur.up += td.up;
+                        cur.down += td.down;
+                    }
                 }
             }
 
