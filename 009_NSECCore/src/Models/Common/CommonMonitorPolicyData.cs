@@ -215,12 +215,12 @@ namespace NSEC.Core.Models.Common
                 psql += string.Format("DELETE FROM tbl_policy WHERE policy_id IN {0} AND uid = @uid;", str);
                 // The replacement strips the "uid;" token from the semicolon-separated list, e.g.
                 // "a;b;c;" minus "b;" gives "a;c;". A row whose list becomes empty or null is
-                // switched off (state 0); otherwise it stays on.
-                psql += "UPDATE tbl_policy2 SET state = (CASE WHEN TRIM(uids) = '*' THEN @state ";
-                psql += " WHEN (ISNULL(REPLACE(uids,@oneUid,'')) || LENGTH(REPLACE(uids,@oneUid,'')) < 1) THEN  0 ELSE 1 END) ";
+                // switched off (state 0); otherwise it keeps its current state.
+                psql += "UPDATE tbl_policy2 SET state = (CASE WHEN TRIM(uids) = '*' THEN IF(@state = 0, 0, state) ";
+                psql += " WHEN (ISNULL(REPLACE(uids,@oneUid,'')) || LENGTH(REPLACE(uids,@oneUid,'')) < 1) THEN  0 ELSE state END) ";
                 // A '*' row (applies to every computer) is rewritten as an explicit list of all
-                // normal computers except this one, and its state follows @state, which is 0 when
-                // no other computer remains.
+                // normal computers except this one; it is switched off when no other computer
+                // remains, otherwise it keeps its current state.
                 psql += " ,uids = (CASE WHEN TRIM(uids) = '*' THEN @uidOthers ELSE REPLACE(uids,@oneUid,'') END)";
                 psql += string.Format(" ,update_date = NOW() WHERE policy_id IN {0};", str);
                 using (var conn = DataCon.GetConnection())
@@ -572,12 +572,11 @@ namespace NSEC.Core.Models.Common
                             break;
                         case Policy2Flg.Insert:
                             {
-                                // Assignment, not append: with several Insert entries only the
-                                // last statement survives, though all their parameters are added.
-                                insert = string.Format(" INSERT INTO tbl_policy2(policy_id,state,name,update_date,uids,additional)VALUES(@policyId, @state{0},@name{0}, NOW(), @uids{0}, @additional{0}); ", i);
-                                // @policyId is not suffixed, so adding it a second time for a
-                                // later Insert entry would clash with the first.
-                                cmd.Parameters.AddWithValue("@policyId", policy.PolicyId);
+                                // Each Insert entry appends its own statement and parameters.
+                                insert += string.Format(" INSERT INTO tbl_policy2(policy_id,state,name,update_date,uids,additional)VALUES(@policyId{0}, @state{0},@name{0}, NOW(), @uids{0}, @additional{0}); ", i);
+                                // @policyId is suffixed per entry so later Insert entries do not
+                                // clash with the first.
+                                cmd.Parameters.AddWithValue("@policyId" + i, policy.PolicyId);
                                 cmd.Parameters.AddWithValue("@state" + i, policy.State);
                                 cmd.Parameters.AddWithValue("@name" + i, policy.Name);
                                 cmd.Parameters.AddWithValue("@uids" + i, policy.Uid);
@@ -586,14 +585,14 @@ namespace NSEC.Core.Models.Common
                             break;
                         case Policy2Flg.Update:
                             {
-                                // Same as insert: only the last Update statement is kept, and the
-                                // unsuffixed @id is shared.
-                                update = string.Format(" UPDATE tbl_policy2 SET state = @state{0},name=@name{0},update_date = NOW(),uids = @uids{0},additional = @additional{0} WHERE id = @id;", i);
+                                // Same as insert: each Update entry appends its own statement with
+                                // a suffixed @id.
+                                update += string.Format(" UPDATE tbl_policy2 SET state = @state{0},name=@name{0},update_date = NOW(),uids = @uids{0},additional = @additional{0} WHERE id = @id{0};", i);
                                 cmd.Parameters.AddWithValue("@state" + i, policy.State);
                                 cmd.Parameters.AddWithValue("@name" + i, policy.Name);
                                 cmd.Parameters.AddWithValue("@uids" + i, policy.Uid);
                                 cmd.Parameters.AddWithValue("@additional" + i, policy.Additional);
-                                cmd.Parameters.AddWithValue("@id", policy.Id);
+                                cmd.Parameters.AddWithValue("@id" + i, policy.Id);
                             }
                             break;
                     }
