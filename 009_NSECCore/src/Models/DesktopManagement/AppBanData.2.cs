@@ -98,6 +98,10 @@ namespace NSEC.Core.Models.DesktopManagement
         }
         public void Add(SoftInfoCat catNew)
         {
+            if (this.cats == null)
+            {
+                cats = new List<SoftInfoCat>();
+            }
             foreach (var cat in cats)
             {
                 if (catNew.Name.Equals(cat.Name))
@@ -110,6 +114,10 @@ namespace NSEC.Core.Models.DesktopManagement
         }
         public void Remove(SoftInfoItem item)
         {
+            if (this.cats == null)
+            {
+                return;
+            }
             foreach (var cat in cats)
             {
                 if (cat.Items.Any(softitem => item.ID.Equals(softitem.ID)))
