@@ -274,9 +274,10 @@ namespace NSEC.Core.Models.Reportform
             webCmdStr += " WHERE T01.uid=T02.uid ";
             for (int i = 0; i < months.Count; i++)
             {
-                // Every month is ANDed, so any months list of two or more different values matches
-                // nothing. One month filters that month, and an empty list applies no time filter.
-                webCmdStr += string.Format(" AND DATE_FORMAT(T01.date,'%Y-%m') = @month{0}", i);
+                // All months go into one IN list, so a row in any of them matches. One month
+                // filters that month, and an empty list applies no time filter.
+                webCmdStr += string.Format(i == 0 ? " AND DATE_FORMAT(T01.date,'%Y-%m') IN (@month{0}" : ",@month{0}", i);
+                if (i == months.Count - 1) webCmdStr += ")";
                 cmd.Parameters.AddWithValue("@month" + i, months[i]);
             }
             //按部门查询
