@@ -173,7 +173,7 @@ namespace NSEC.Core.Models
 
                                     // SoftTimes adds only this node's run time, so with 30 then 45
                                     // it ends at 75, the same as the merged total.
-                                    workStat.SoftTimes += soft.Run;
+                                    workStat.SoftTimes += Convert.ToInt32(node.Attributes["run"].Value);
                                 }
                             }
                         }
