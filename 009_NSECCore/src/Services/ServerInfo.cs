@@ -28,7 +28,7 @@ namespace NSEC.Core.Services
 		/// </summary>
 		public DateTime GetServerTime()
 		{
-			return new DateTime(this.date.Ticks + 10000 * (Environment.TickCount - this.tickCount));
+			return new DateTime(this.date.Ticks + 10000L * unchecked((uint)(Environment.TickCount - (int)this.tickCount)));
 		}
 
 		private void GetServerTimePrivate()
