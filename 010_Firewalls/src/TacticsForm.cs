@@ -82,6 +82,10 @@ namespace Firewalls
 
         private void rgFunction_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (this.rgFunction.SelectedIndex < 0)
+            {
+                return;
+            }
             var type = this.rgFunction.Properties.Items[this.rgFunction.SelectedIndex].Value.ToString();
             var val = htRule.Contains(type) ? htRule[type].ToString():string.Empty;
             // This assignment raises EditValueChanged, which writes the same text back under the
