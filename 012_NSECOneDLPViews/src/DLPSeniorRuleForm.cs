@@ -143,12 +143,12 @@ namespace NSEC.OneDLP.Views
                     _sha256 = data.Sha256.Split(';').ToList();
                     // 处理普通版
                     for (var i = 0; i < kernelstring.Count; i++)
-                        kernelstring[i] = kernelstring[i].Replace("-", "");
+                        kernelstring[i] = kernelstring[i].StartsWith("-") ? kernelstring[i].Substring(1) : kernelstring[i];
                     // This runs after the marker strip. '+*' contains no '-', so it survives the
                     // strip and is removed here.
                     kernelstring.Remove("+*");
                     for (var i = 0; i < appstring.Count; i++)
-                        appstring[i] = appstring[i].Replace("!", "");
+                        appstring[i] = appstring[i].StartsWith("!") ? appstring[i].Substring(1) : appstring[i];
                     appstring.Remove("@*");
                     break;
                 case DESLevelState.NA:
@@ -171,6 +171,9 @@ namespace NSEC.OneDLP.Views
                     ceGlobal.EditValue = xmlModel.Global;
                     ceProcessDir.EditValue = xmlModel.ProcessDir;
                     ceOpenFile.EditValue = xmlModel.OpenFile;
+                    // The CheckedChanged handlers may have pre-checked these while loading; restore the stored values.
+                    ceExplorer.EditValue = xmlModel.Explorer;
+                    ceGlobal.EditValue = xmlModel.Global;
 
                     break;
             }
@@ -353,7 +356,7 @@ namespace NSEC.OneDLP.Views
             }
             // Hash verification needs at least one hash. The link is flashed instead of showing a
             // message.
-            if (rgType.SelectedIndex == 1 && _sha256.Count <= 0)
+            if (rgType.SelectedIndex == 1 && _sha256.Count(s => !string.IsNullOrEmpty(s)) <= 0)
             {
                 hleType.LinkTick();
                 return false;

@@ -102,6 +102,9 @@ namespace FenroVo.Views.DLP
                         ceGlobal.EditValue = c.Global;
                         ceProcessDir.EditValue = c.ProcessDir;
                         ceOpenFile.EditValue = c.OpenFile;
+                        // The CheckedChanged handlers may have pre-checked these while loading; restore the stored values.
+                        ceExplorer.EditValue = c.Explorer;
+                        ceGlobal.EditValue = c.Global;
                     }
                     break;
                 case DlpTypeFlg.Normal:
