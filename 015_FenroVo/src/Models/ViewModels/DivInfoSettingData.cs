@@ -26,9 +26,8 @@ namespace FenroVo.Models.ViewModels
             string strSql = "SELECT * FROM tbl_dept WHERE id = @id";
             using (MySqlCommand mysqlcom = new MySqlCommand(strSql, mysqlcon))
             {
-                // divId must parse as Int32. The conversion runs before the try, so a non-numeric
-                // id throws to the caller instead of returning null. A null string converts to 0.
-                mysqlcom.Parameters.AddWithValue("@id", Convert.ToInt32(divId));
+                // divId is passed as given, so it matches the string ids written by tblDeptInsert.
+                mysqlcom.Parameters.AddWithValue("@id", divId);
                 try
                 {
                     mysqlcon.Open();
@@ -71,9 +70,9 @@ namespace FenroVo.Models.ViewModels
                 mysqlcom.Parameters.AddWithValue("@note", note);
                 mysqlcom.Parameters.AddWithValue("@phone", phone);
                 mysqlcom.Parameters.AddWithValue("@date", ServerInfo.GetInstance().GetServerTime());
-                // Same conversion rule as GetDeptInfo, and GetServerTime above also runs outside
-                // the try. An id that matches no row still returns 0.
-                mysqlcom.Parameters.AddWithValue("@id", Convert.ToInt32(divid));
+                // Same id handling as GetDeptInfo. GetServerTime above runs outside the try. An id
+                // that matches no row still returns 0.
+                mysqlcom.Parameters.AddWithValue("@id", divid);
                 try
                 {
                     mysqlcon.Open();
