@@ -162,6 +162,8 @@ namespace FenroVo.Models
         /// </summary>
         public void Add(WebInfoItem item)
         {
+            if (cats == null)
+                cats = new List<WebInfoCat>();
             foreach (WebInfoCat cat in cats)
             {
                 if (item.Cat.Equals(cat.Name))
@@ -181,6 +183,8 @@ namespace FenroVo.Models
         {
             // A same-named category is merged into the existing one. Otherwise the passed object
             // itself is stored.
+            if (cats == null)
+                cats = new List<WebInfoCat>();
             foreach (WebInfoCat curr in cats)
             {
                 if (catNew.Name.Equals(curr.Name))

@@ -200,6 +200,8 @@ namespace FenroVo.Models.ViewModels
         {
             // If no existing category matches, an item whose Cat is new creates a category at the
             // end of the list.
+            if (cats == null)
+                cats = new List<WebInfoCat>();
             foreach (WebInfoCat cat in cats)
             {
                 // Category names match case-sensitively, and a null item.Cat throws here.
@@ -220,6 +222,8 @@ namespace FenroVo.Models.ViewModels
         /// <param name="catNew">WebInfoCat类</param>
         public void Add(WebInfoCat catNew)
         {
+            if (cats == null)
+                cats = new List<WebInfoCat>();
             foreach (WebInfoCat cat in cats)
             {
                 if (catNew.Name.Equals(cat.Name))
