@@ -277,7 +277,7 @@ namespace FenroVo.Views.DLP
                     iRes = DlpPolicyData.Policy_Update(new ZoneData
                     {
                         PolicyId = _item.Id,
-                        Guid = lcName.Tag.ToString(),
+                        Guid = lcName.Tag?.ToString() ?? _item.Additional,
                         Name = teName.Text.Trim(),
                         Des = string.Empty,
                         Parameter = GetNormalInfo()
