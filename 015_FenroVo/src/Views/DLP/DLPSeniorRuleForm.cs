@@ -87,7 +87,7 @@ namespace FenroVo.Views.DLP
             {
                 case DlpTypeFlg.Senior:
                     {
-                        Sha256Form.Sha256S = dr["sha256_official"].ToString().Split(';').ToList();
+                        Sha256Form.Sha256S = dr["sha256_official"].ToString().Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).ToList();
                         var c = DLPType.GetControlAttributes(dr["control_attributes"].ToString());
                         ceOpen.EditValue = c.Application;
                         ceDirectoryQuery.EditValue = c.DirQuery;
@@ -109,7 +109,7 @@ namespace FenroVo.Views.DLP
                     break;
                 case DlpTypeFlg.Normal:
                     {
-                        Sha256Form.Sha256S = dr["Sha256"].ToString().Split(';').ToList();
+                        Sha256Form.Sha256S = dr["Sha256"].ToString().Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).ToList();
                         for (int i = 0; i < l1Ctrls.Count; i++)
                         {
                             // Normal rules are stored with a "-*\" prefix on each entry and a
