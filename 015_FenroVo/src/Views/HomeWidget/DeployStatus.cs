@@ -33,6 +33,16 @@ namespace FenroVo.Views.HomeWidget
             ccDeployStatus.Series[0].Points.Add(new SeriesPoint("在线", new double[] { online }));
             ccDeployStatus.Series[0].Points.Add(new SeriesPoint("离线", new double[] { offline }));
         }
+
+        private void SetPolicyVisible(bool visible)
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new Action<bool>(SetPolicyVisible), visible);
+            }
+            else
+            { hlePolicy.Visible = visible; }
+        }
         private Others.DeployForm form;
         private int online;
         private int offline;
@@ -49,14 +59,14 @@ namespace FenroVo.Views.HomeWidget
             // With no data, the link is hidden and the chart keeps the points it already shows.
             if (doc == null)
             {
-                hlePolicy.Visible = false;
+                SetPolicyVisible(false);
                 return;
             }
-            hlePolicy.Visible = true;
+            SetPolicyVisible(true);
             XmlNodeList deptNodes = doc.SelectSingleNode("deptDtoes").ChildNodes;
             if (deptNodes.Count == 0)
             {
-                hlePolicy.Visible = false;
+                SetPolicyVisible(false);
                 return;
             }
             foreach (XmlNode deptNode in deptNodes)
