@@ -102,19 +102,16 @@ namespace FenroVo.Views.HomeWidget
             if (string.IsNullOrEmpty(hleNews1.Text))
             {
                 hleNews1.Visible = false;
-                return;
             }
 
             if (string.IsNullOrEmpty(hleNews2.Text))
             {
                 hleNews2.Visible = false;
-                return;
             }
 
             if (string.IsNullOrEmpty(hleNews3.Text))
             {
                 hleNews3.Visible = false;
-                return;
             }
             if (string.IsNullOrEmpty(hleNews4.Text))
             {
