@@ -187,7 +187,14 @@ namespace FenroVo.Views
             ssWait.CloseWaitForm();
             if (isOk)
             {
-                Process.Start(savePath);
+                if ("其他类型".Equals(this.gvLeaks.GetFocusedRowCellValue("fileType")))
+                {
+                    Process.Start("explorer.exe", string.Format("/select,\"{0}\"", savePath));
+                }
+                else
+                {
+                    Process.Start(savePath);
+                }
             }
             else
             {

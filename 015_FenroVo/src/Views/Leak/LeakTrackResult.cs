@@ -209,8 +209,9 @@ namespace FenroVo.Views.Leak
                 string str = gvLeaks.GetFocusedRowCellValue("uid").ToString();
                 string str2 = gvLeaks.GetFocusedRowCellValue("guidTmp").ToString();
                 // The cache path is AppData\Evlebex\Nsec\Console\leakbackup\{uid}\{guidTmp}.
-                // Because guidTmp keeps the leaked file's extension, Process.Start opens the copy
-                // with the program associated with that extension.
+                // guidTmp keeps the leaked file's extension, so Process.Start opens the copy with
+                // the program associated with that extension; a type that data\suffix.db does not
+                // list (其他类型), such as a program, is only shown selected in its folder.
                 string path = string.Format("{0}\\Evlebex\\Nsec\\Console\\leakbackup\\{1}\\{2}", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), str, str2);
                 string directoryName = System.IO.Path.GetDirectoryName(path);
                 // The per-uid folder must exist before the download writes into it.
@@ -229,7 +230,14 @@ namespace FenroVo.Views.Leak
                 ssWait.CloseWaitForm();
                 if (flag)
                 {
-                    Process.Start(path);
+                    if ("其他类型".Equals(gvLeaks.GetFocusedRowCellValue("fileType")))
+                    {
+                        Process.Start("explorer.exe", string.Format("/select,\"{0}\"", path));
+                    }
+                    else
+                    {
+                        Process.Start(path);
+                    }
                 }
                 else
                 {
