@@ -170,9 +170,16 @@ namespace FenroVo.Views.Logon
                     this.loginError = Error.ServError;
                 }
                 else {
-                    doc.LoadXml(response);
+                    try
+                    {
+                        doc.LoadXml(response);
 
-                    this.loginError = this.parseLoginResponse(doc);
+                        this.loginError = this.parseLoginResponse(doc);
+                    }
+                    catch (XmlException)
+                    {
+                        this.loginError = Error.Unknown;
+                    }
                 }
             }
 
