@@ -113,7 +113,9 @@ namespace FenroVo.Views.Monitor
         {
             if (e.Control & e.KeyCode == Keys.C)
             {
-                Clipboard.SetDataObject(gvWebMonitorResult.GetFocusedRowCellValue(gvWebMonitorResult.FocusedColumn));
+                object cellValue = gvWebMonitorResult.GetFocusedRowCellValue(gvWebMonitorResult.FocusedColumn);
+                if (cellValue != null)
+                    Clipboard.SetDataObject(cellValue);
                 // Marked handled so the grid does not also run its own copy.
                 e.Handled = true;
             }
