@@ -210,10 +210,15 @@ namespace Console.Tests
             Restoring(Path.Combine(Application.StartupPath, "config", "webs.xml"), () =>
             {
                 string id;
+                using (Panel host = new Panel())
                 using (WebLib view = new WebLib())
                 {
-                    Call(typeof(WebLib), view, "initLocalWebsite");
+                    //页面上屏后第一次重绘读入列表；再次重绘不丢下刚加的一行
+                    host.Controls.Add(view);
+                    InvalidateEventArgs repaint = new InvalidateEventArgs(System.Drawing.Rectangle.Empty);
+                    Call(typeof(WebLib), view, "InvalidatedAgent", view, repaint);
                     Call(typeof(WebLib), view, "afterSaveAgent", "新闻", "新浪", "sina.com.cn");
+                    Call(typeof(WebLib), view, "InvalidatedAgent", view, repaint);
                     DataTable table = Field<DataTable>(view, "websitTable");
                     id = table.Select("name = '新浪'").Single()["id"].ToString();
                     //WebLib 卸下时 worker 所做的

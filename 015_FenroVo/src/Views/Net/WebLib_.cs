@@ -22,6 +22,7 @@ namespace FenroVo.Views.Net
         /// of the loaded list whenever that list is not null.
         /// </summary>
         private DataTable websitTable = new DataTable();
+        private bool websiteLoaded;
         private WebsiteLibAdd websiteLib;
 
         public WebLib()
@@ -207,14 +208,18 @@ namespace FenroVo.Views.Net
         private void InvalidatedAgent(object sender, InvalidateEventArgs e)
         {
             Control control = (Control)sender;
-            // Any invalidation after the control has a parent reloads the list and rebinds the
+            // The first invalidation after the control has a parent loads the list and binds the
             // grid.
             if (control.Parent == null)  //只第一次show时触发
             {
                 InitWorker();
                 return;
             }
-            initLocalWebsite();
+            if (!websiteLoaded)
+            {
+                websiteLoaded = true;
+                initLocalWebsite();
+            }
         }
         /// <summary>
         /// 释放资源

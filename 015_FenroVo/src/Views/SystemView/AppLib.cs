@@ -21,6 +21,7 @@ namespace FenroVo.Views.SystemView
     public partial class AppLib : BaseModule
     {
         DataTable softsitTable = new DataTable();
+        private bool appsLoaded;
 
         public AppLib()
         {
@@ -215,14 +216,18 @@ namespace FenroVo.Views.SystemView
         {
             Control control = (Control)sender;
             // A page with no parent has been taken off screen, so the list is written out;
-            // otherwise it is reloaded, replacing softsitTable.
+            // otherwise the first time it is loaded into softsitTable.
             if (control.Parent == null)
             {
                 InitWorker();
                 return;
             }
 
-            initLocalWebsite();
+            if (!appsLoaded)
+            {
+                appsLoaded = true;
+                initLocalWebsite();
+            }
         }
 
         private void DisposeWorker()
