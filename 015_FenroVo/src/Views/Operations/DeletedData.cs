@@ -26,7 +26,7 @@ namespace FenroVo.Views.Operations
                 if (!string.IsNullOrEmpty(item.Rts) && !item.Rts.Contains("-"))
                 {
                     v.Rts = item.Rts;
-                    // Dropping the dots lets versions be ranked as a number, e.g. "1.2.3" ranks as
+                    // Dropping the dots gives a numeric form of the version, e.g. "1.2.3" becomes
                     // 123.
                     v.rts = Convert.ToInt32(item.Rts.Replace(".", ""));
                     v2.Add(v);
@@ -40,7 +40,7 @@ namespace FenroVo.Views.Operations
                      Rts = x.Key,
                      rts = x.First().rts
                  })
-                 .OrderByDescending(x => x.rts).Take(5).Select(versionInfo => versionInfo.Rts).ToList();
+                 .OrderByDescending(x => x.Rts, Comparer<string>.Create(CompareVersions)).Take(5).Select(versionInfo => versionInfo.Rts).ToList();
             
             foreach (var item in senPcs) {
                 var v = new VersionInfo();
@@ -64,6 +64,20 @@ namespace FenroVo.Views.Operations
             // Top-five terminals keep their source order and stay ahead of the rest.
             vdata.AddRange(vlist);
             return vdata;
+        }
+
+        private static int CompareVersions(string a, string b)
+        {
+            var pa = a.Split('.');
+            var pb = b.Split('.');
+            for (int i = 0; i < Math.Max(pa.Length, pb.Length); i++)
+            {
+                int x = 0, y = 0;
+                if (i < pa.Length) int.TryParse(pa[i], out x);
+                if (i < pb.Length) int.TryParse(pb[i], out y);
+                if (x != y) return x.CompareTo(y);
+            }
+            return 0;
         }
     }
 
