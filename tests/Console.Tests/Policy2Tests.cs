@@ -13,6 +13,7 @@ using FenroVo.Views.PolicySetting;
 using Firewalls;
 using MySql.Data.MySqlClient;
 using NSEC.Core.Models.Common;
+using NSEC.Core.Models.Custom;
 using NSEC.Core.Models.Organization;
 using NSEC.Core.Util;
 using Xunit;
@@ -109,6 +110,22 @@ namespace Console.Tests
             Assert.Equal("t2;", edited.Uid);
             Assert.Equal(new[] { "web|PORT|80|ALLOW", "app|PROCESS|a.exe|BLOCK" },
                 TacticsData.GeTactisData(edited.Additional).Select(r => r.Name + "|" + r.Type + "|" + r.Expression + "|" + r.Action));
+        }
+
+        [Fact]
+        public void IPSecForm_EditOfAPolicyWhoseTerminalsAreGone_IsSaved()
+        {
+            string before = IPSecInfo.CreateXml(new IPSecData { Name = "a", File = "p.ipsec", Os = "5.1;", Guid = "g1" });
+            Sql("DELETE FROM tbl_policy2 WHERE policy_id = 35;" +
+                "INSERT INTO tbl_policy2 (policy_id, name, state, uids, update_date, additional) VALUES (35, 'ipsec', 1, 'gone-1;', NOW(), '" + before + "')");
+            Policy2Datas item = CommonMonitorPolicyData.GetPolicy2Infos(35, UserType.Computer).Single(p => p.Name == "ipsec");
+            using (IPSecForm form = new IPSecForm(All(35), item))
+            {
+                ((TextEdit)Field(form, "teIPSec")).Text = "b";
+                typeof(IPSecForm).GetMethod("sbOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+            Policy2Datas saved = CommonMonitorPolicyData.GetPolicy2Infos(35, UserType.Computer).Single(p => p.Name == "ipsec");
+            Assert.Equal("b", IPSecInfo.GetAdditional(saved.Additional).Name);
         }
 
         [Theory]

@@ -255,7 +255,7 @@ namespace FenroVo.Views.PolicySetting
                 return;
             }
 
-            if (_userConBasic.Count <= 0)
+            if (_item == null && _userConBasic.Count <= 0)
             {
                 // An empty endpoint list blocks saving; the link itself is flagged because it has
                 // no validation rule.
@@ -290,7 +290,7 @@ namespace FenroVo.Views.PolicySetting
             // The XML is built after the upload so that it carries the new Guid.
             var additional = GetAdditonal();
 
-            if (isFileChange || !_item.Additional.Equals(additional))
+            if (isFileChange ? upSuc : !_item.Additional.Equals(additional))
             {
                 int num = 0;
                 if (_item != null)
@@ -394,7 +394,7 @@ namespace FenroVo.Views.PolicySetting
                 }
             }
 
-            // An upload failure is reported only after the save path has run, and resetting
+            // An upload failure skips the save path above; it is reported here, and resetting
             // DialogResult keeps the dialog open.
             if (isFileChange && !upSuc)
             {
