@@ -99,6 +99,7 @@ namespace FenroVo.Views
             try
             {
                 cmbDiv.Properties.Items.Clear();
+                this.cmbUserName.Properties.Items.Clear();
                 this.webMonitorTable.Clear();
                 ImageComboBoxItem itemTmp = new ImageComboBoxItem();
                 itemTmp.Value = "*";
