@@ -218,6 +218,8 @@ namespace EvleBex.NSec.Core.Models.MaintainCenter
                         stream.Write(packet, 0, packet.Length);
         #endregion
         #region 获取netstatus的请求结果
+                        // Reads after the request time out after 3000 ms.
+                        client.ReceiveTimeout = 3000;
                         //包头
                         int headerLen = Marshal.SizeOf(default(COMMAND));
                         byte[] header = new byte[headerLen];
