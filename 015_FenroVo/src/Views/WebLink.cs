@@ -171,7 +171,16 @@ namespace FenroVo.Views
                             byte[] dataBuf = new byte[m_size];
                             // The reply starts with a header of the same layout. Its dataLen gives
                             // the byte length of the UTF-8 XML that follows.
-                            stream.Read(dataBuf, 0, m_size);
+                            int headerRead = 0;
+                            while (headerRead < m_size)
+                            {
+                                int n = stream.Read(dataBuf, headerRead, m_size - headerRead);
+                                if (n == 0)
+                                {
+                                    throw new Exception();
+                                }
+                                headerRead += n;
+                            }
 
                             IntPtr pDataBuf = Marshal.AllocHGlobal(m_size);
                             Marshal.Copy(dataBuf, 0, pDataBuf, m_size);

@@ -63,7 +63,16 @@ namespace EvleBex.NSec.Core.Models.MaintainCenter
                     //包头
                     int headerLen = Marshal.SizeOf(default(COMMAND));
                     byte[] header = new byte[headerLen];
-                    stream.Read(header, 0, headerLen);
+                    int headerRead = 0;
+                    while (headerRead < headerLen)
+                    {
+                        int n = stream.Read(header, headerRead, headerLen - headerRead);
+                        if (n == 0)
+                        {
+                            throw new Exception();
+                        }
+                        headerRead += n;
+                    }
                     IntPtr pHeader = Marshal.AllocHGlobal(headerLen);
                     Marshal.Copy(header, 0, pHeader, headerLen);
                     COMMAND cmd = (COMMAND)Marshal.PtrToStructure(pHeader, default(COMMAND).GetType());
