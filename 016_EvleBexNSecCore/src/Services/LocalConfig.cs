@@ -41,6 +41,8 @@ namespace EvleBex.NSec.Core.Services
             // Locking this instance keeps a write from interleaving with another read or write
             // made here.
             Monitor.Enter(this);
+            try
+            {
             Configuration cfa = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
             // The cached settings decide whether the key must be added or only given a new value.
             if (ConfigurationManager.AppSettings[keyName] == null)
@@ -54,7 +56,11 @@ namespace EvleBex.NSec.Core.Services
             cfa.Save();
             // Drops the cached section so later reads of AppSettings see the value just saved.
             ConfigurationManager.RefreshSection("appSettings");
-            Monitor.Exit(this);
+            }
+            finally
+            {
+                Monitor.Exit(this);
+            }
         }
 
         //向配置文件读取方法
