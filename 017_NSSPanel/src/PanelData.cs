@@ -51,6 +51,10 @@ namespace NSSPanel
                         //appSettings配下のノードを取得
                         foreach (XmlNode item in node)
                         {
+                            if (item.NodeType != XmlNodeType.Element)
+                            {
+                                continue;
+                            }
                             //IPアドレスの取得
                             if (item.Attributes["key"].Value.Equals(SERVERKEY))
                             {
