@@ -169,11 +169,11 @@ namespace NSEC.View.Collection1.Backup
                 }
                 BackupInfo info = new BackupInfo();
                 this.GetWrite(info);
-                foreach (string str2 in this.meContain.Lines)
+                foreach (string containLine in this.meContain.Lines)
                 {
-                    if (!string.IsNullOrEmpty(str2))
+                    if (!string.IsNullOrEmpty(containLine))
                     {
-                        Result result = BackupData.GetWildCard(str2);
+                        Result result = BackupData.GetWildCard(containLine);
                         if (result == Result.fail)
                         {
                             XtraMessageBox.Show("您输入的格式不合法。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -185,16 +185,16 @@ namespace NSEC.View.Collection1.Backup
                         // Results other than fail and sucess leave the line out without an error.
                         if (result == Result.sucess)
                         {
-                            info.contain.Add(str2);
+                            info.contain.Add(containLine);
                         }
                     }
                 }
-                foreach (string str3 in this.meExcept.Lines)
+                foreach (string exceptLine in this.meExcept.Lines)
                 {
-                    if (!string.IsNullOrEmpty(str3))
+                    if (!string.IsNullOrEmpty(exceptLine))
                     {
-                        Result result2 = BackupData.GetExcept(str3);
-                        if (result2 == Result.fail)
+                        Result exceptResult = BackupData.GetExcept(exceptLine);
+                        if (exceptResult == Result.fail)
                         {
                             XtraMessageBox.Show("您输入的格式不合法。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             base.DialogResult = DialogResult.None;
@@ -202,23 +202,23 @@ namespace NSEC.View.Collection1.Backup
                             this.meExcept.SelectAll();
                             return;
                         }
-                        if (result2 == Result.sucess)
+                        if (exceptResult == Result.sucess)
                         {
-                            info.except.Add(str3);
+                            info.except.Add(exceptLine);
                         }
                     }
                 }
-                string str4 = BackupData.CreatXML(info);
-                int num = 0;
+                string additional = BackupData.CreatXML(info);
+                int written = 0;
                 string keyWord = string.Empty;
                 if (this._item != null)
                 {
-                    // Only a changed configuration is written; when it is unchanged num stays 0,
+                    // Only a changed configuration is written; when it is unchanged written stays 0,
                     // so the notify and log step below is skipped.
-                    if (!this._item.Additional.Equals(str4))
+                    if (!this._item.Additional.Equals(additional))
                     {
-                        this._item.Additional = str4;
-                        num = CommonMonitorPolicyData.Policy2_UpdateById(this._item);
+                        this._item.Additional = additional;
+                        written = CommonMonitorPolicyData.Policy2_UpdateById(this._item);
                         keyWord = NSEC.Core2.ReportForm.Singleton.NewEvent("修改 {0} 策略应用于 {1} 个终端", "备份", list.Count.ToString(), "");
                     }
                 }
@@ -291,17 +291,17 @@ namespace NSEC.View.Collection1.Backup
                         Name = string.IsNullOrWhiteSpace(this.teName.Text) ? this.teName.Tag.ToString() : this.teName.Text.Trim(),
                         State = 1,
                         Uid = str7,
-                        Additional = str4
+                        Additional = additional
                     };
                     // The new policy is sent in the same batch as the trimmed existing policies,
                     // under key 0.
                     hashtable[0] = datas3;
-                    num = CommonMonitorPolicyData.UpdatePolicy(hashtable, null, null);
+                    written = CommonMonitorPolicyData.UpdatePolicy(hashtable, null, null);
                     keyWord = NSEC.Core2.ReportForm.Singleton.NewEvent("新建 {0} 策略应用于 {1} 个终端", "备份", list.Count.ToString(), "");
                 }
                 // Clients are notified and the operation logged only when rows were written and
                 // terminals were selected.
-                if ((num > 0) && (list.Count > 0))
+                if ((written > 0) && (list.Count > 0))
                 {
                     NSEC.Core.Models.Operations.ClientNotify.PushClientNotify(1, list);
                     new AdminOperateLogInfo(NSEC.Core.AppProfile.Token.ID, 7, 0x80, keyWord, DateTime.Now);

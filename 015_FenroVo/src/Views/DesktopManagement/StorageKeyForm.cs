@@ -68,7 +68,7 @@ namespace FenroVo.Views.DesktopManagement
             int focusedRowHandle = 0;
             int topRowIndex = 0;
             object selectedID = null;
-            bool flag = true;
+            bool focusNotFound = true;
             if (this.gvDetail != null)
             {
                 focusedRowHandle = this.gvDetail.FocusedRowHandle;
@@ -88,12 +88,12 @@ namespace FenroVo.Views.DesktopManagement
                         if (b.Equals(selectedID.ToString()))
                         {
                             this.gvDetail.FocusedRowHandle = i;
-                            flag = false;
+                            focusNotFound = false;
                             break;
                         }
                     }
                 }
-                if (flag)
+                if (focusNotFound)
                 {
                     this.gvDetail.FocusedRowHandle = focusedRowHandle;
                 }
@@ -104,7 +104,6 @@ namespace FenroVo.Views.DesktopManagement
 
         private void bbiAdd_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            int num = this._datas.Count<StorageKeyData>(s => s.type == 0);
             StorageKeyData data = new StorageKeyData();
             bool isEditionKey = false;
             // If no type 0 (global) key exists yet, the new key is forced to type 0 and the editor
@@ -132,22 +131,22 @@ namespace FenroVo.Views.DesktopManagement
             };
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                string str = ReportForm.Singleton.NewEvent("导出 {0} 至本地 {1}", new object[] { "移动存储加密/密钥管理", dialog.FileName, "" });
-                ReportForm.AdminOperateLogInfo pInfo = new ReportForm.AdminOperateLogInfo(AppProfile.Token.ID, 9, 0x8a, str, DateTime.Now);
-                bool flag = false;
+                string eventText = ReportForm.Singleton.NewEvent("导出 {0} 至本地 {1}", new object[] { "移动存储加密/密钥管理", dialog.FileName, "" });
+                ReportForm.AdminOperateLogInfo pInfo = new ReportForm.AdminOperateLogInfo(AppProfile.Token.ID, 9, 0x8a, eventText, DateTime.Now);
+                bool exported = false;
                 this.ssWait.ShowWaitForm();
                 this.ssWait.SetWaitFormDescription("正在导出...");
-                // Any exception from CreateXml leaves flag false, so it surfaces only as the
+                // Any exception from CreateXml leaves exported false, so it surfaces only as the
                 // failure message. The wait form is closed either way.
                 try
                 {
-                    flag = StorageKeyInfo.CreateXml(dialog.FileName, this._datas);
+                    exported = StorageKeyInfo.CreateXml(dialog.FileName, this._datas);
                 }
                 catch
                 {
                 }
                 this.ssWait.CloseWaitForm();
-                XtraMessageBox.Show(flag ? "导出成功。" : "暂时无法导出，请稍后重试。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                XtraMessageBox.Show(exported ? "导出成功。" : "暂时无法导出，请稍后重试。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 
@@ -167,11 +166,11 @@ namespace FenroVo.Views.DesktopManagement
                 return;
             }
             List<string> ids = new List<string>();
-            foreach (int num2 in selectedRows)
+            foreach (int rowHandle in selectedRows)
             {
                 // Ids are read from the display text of the hidden "id" column. One id is
                 // collected per selected row, so several keys can be deleted at once.
-                ids.Add(this.gvDetail.GetRowCellDisplayText(num2, "id"));
+                ids.Add(this.gvDetail.GetRowCellDisplayText(rowHandle, "id"));
             }
             // A non-negative result from DeleteKeys counts as success. The selected rows are then
             // removed from the grid locally instead of being reloaded, and every non-null computer

@@ -76,19 +76,19 @@ namespace FenroVo.Views.Leak
 
         private void usSelect_SbokEvent(object sender, SbokArgs e)
         {
-            string str = string.Empty;
-            string str2 = string.Empty;
+            string divId = string.Empty;
+            string uid = string.Empty;
             // In single-user mode the query always uses the logged-in user's department and uid,
             // whatever was picked in the selector.
             if (UserInfo.IsUserInfo)
             {
-                str = UserInfo.DivId;
-                str2 = UserInfo.Uid;
+                divId = UserInfo.DivId;
+                uid = UserInfo.Uid;
             }
             else
             {
-                str = e.DivId;
-                str2 = e.Uid;
+                divId = e.DivId;
+                uid = e.Uid;
             }
             int selectDate = e.SelectDate;
             backImageWhite.Visible = false;
@@ -97,7 +97,7 @@ namespace FenroVo.Views.Leak
             gcLeaks.DataSource = null;
             try
             {
-                DataSet set = new MonitorResultData().LeakTrackResult(str, str2, selectDate);
+                DataSet set = new MonitorResultData().LeakTrackResult(divId, uid, selectDate);
                 if (set.Tables[0].Rows.Count == 0)
                 {
                     backImageWhite.Visible = true;
@@ -130,18 +130,18 @@ namespace FenroVo.Views.Leak
                         {
                             row["rankDes"] = "高";
                         }
-                        string str3 = string.Empty;
+                        string extension = string.Empty;
                         // The last dot wins, so "a.b.xlsx" yields ".xlsx" and the lookup key
                         // "*.xlsx".
-                        int num2 = row["file"].ToString().LastIndexOf(".");
-                        if (num2 == -1)
+                        int dotIndex = row["file"].ToString().LastIndexOf(".");
+                        if (dotIndex == -1)
                         {
                             row["fileType"] = "其他类型";
                         }
                         else
                         {
-                            str3 = row["file"].ToString().Substring(num2);
-                            string key = string.Format("*{0}", str3);
+                            extension = row["file"].ToString().Substring(dotIndex);
+                            string key = string.Format("*{0}", extension);
                             if (suffixTable.Contains(key))
                             {
                                 SuffixData data = suffixTable[key] as SuffixData;
@@ -164,7 +164,7 @@ namespace FenroVo.Views.Leak
                         }
                         // The extension includes the dot, so guid "abc" with file "report.docx"
                         // gives "abc.docx". A file without a dot gives the bare guid.
-                        row["guidTmp"] = row["guid"] + str3;
+                        row["guidTmp"] = row["guid"] + extension;
                     }
                     gcLeaks.DataSource = set.Tables[0];
                 }
@@ -184,12 +184,12 @@ namespace FenroVo.Views.Leak
             {
                 // The rank is read through the hidden gcRankTmp column bound to "rank". That
                 // column has to stay in the view.
-                int num = Convert.ToInt32(gvLeaks.GetRowCellDisplayText(e.RowHandle, gvLeaks.Columns["rank"]));
-                if (num == 1)
+                int rank = Convert.ToInt32(gvLeaks.GetRowCellDisplayText(e.RowHandle, gvLeaks.Columns["rank"]));
+                if (rank == 1)
                 {
                     e.Appearance.ForeColor = Color.Green;
                 }
-                else if (num == 2)
+                else if (rank == 2)
                 {
                     e.Appearance.ForeColor = Color.Orange;
                 }
@@ -206,29 +206,29 @@ namespace FenroVo.Views.Leak
             {
                 ssWait.ShowWaitForm();
                 ssWait.SetWaitFormDescription("正在打开备份文件...");
-                string str = gvLeaks.GetFocusedRowCellValue("uid").ToString();
-                string str2 = gvLeaks.GetFocusedRowCellValue("guidTmp").ToString();
+                string uid = gvLeaks.GetFocusedRowCellValue("uid").ToString();
+                string guidTmp = gvLeaks.GetFocusedRowCellValue("guidTmp").ToString();
                 // The cache path is AppData\Evlebex\Nsec\Console\leakbackup\{uid}\{guidTmp}.
                 // guidTmp keeps the leaked file's extension, so Process.Start opens the copy with
                 // the program associated with that extension; a type that data\suffix.db does not
                 // list (其他类型), such as a program, is only shown selected in its folder.
-                string path = string.Format("{0}\\Evlebex\\Nsec\\Console\\leakbackup\\{1}\\{2}", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), str, str2);
+                string path = string.Format("{0}\\Evlebex\\Nsec\\Console\\leakbackup\\{1}\\{2}", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), uid, guidTmp);
                 string directoryName = System.IO.Path.GetDirectoryName(path);
                 // The per-uid folder must exist before the download writes into it.
                 if ((directoryName != null) && !Directory.Exists(directoryName))
                 {
                     Directory.CreateDirectory(directoryName);
                 }
-                bool flag = true;
-                // An existing local copy is reused without downloading, and flag stays true.
+                bool fileReady = true;
+                // An existing local copy is reused without downloading, and fileReady stays true.
                 if (!File.Exists(path))
                 {
-                    string localFile = string.Format("\\static\\data/leakbackup\\{0}\\{1}", str, str2);
-                    flag = NSTP.TSDownloadFileToFile(localFile, path, new NSTP_PARA { resCompType = CompressionType.None });
+                    string localFile = string.Format("\\static\\data/leakbackup\\{0}\\{1}", uid, guidTmp);
+                    fileReady = NSTP.TSDownloadFileToFile(localFile, path, new NSTP_PARA { resCompType = CompressionType.None });
                 }
                 // The wait form is closed before the file is opened or an error box is shown.
                 ssWait.CloseWaitForm();
-                if (flag)
+                if (fileReady)
                 {
                     if ("其他类型".Equals(gvLeaks.GetFocusedRowCellValue("fileType")))
                     {

@@ -201,13 +201,13 @@ namespace FenroVo.Views.PolicyMon
                         return;
                     }
                     Hashtable htitem = new Hashtable();
-                    string str2 = string.Empty;
+                    string uids = string.Empty;
                     // "All users" is detected from the link text, not from the list, and is stored
                     // as "*". The text is set to "所有用户" only when the selection covers every
                     // normal computer.
                     if (this.slSelectUser.Text.Equals("所有用户"))
                     {
-                        str2 = "*";
+                        uids = "*";
                         // When a policy covers every computer, every other policy loses all of its
                         // uids. Only policies whose Uid was not already empty are put into htitem,
                         // so unchanged ones are not written back.
@@ -230,43 +230,43 @@ namespace FenroVo.Views.PolicyMon
                         // Joins the selected uids with a trailing separator, so ["a","b"] becomes
                         // "a;b;". InitUsers relies on this format and skips the empty last entry
                         // when splitting.
-                        str2 = Enumerable.Aggregate(uidList, str2, (current, uid) => current + string.Format("{0};", uid));
-                        foreach (DictionaryEntry entry2 in this._htItem)
+                        uids = Enumerable.Aggregate(uidList, uids, (current, uid) => current + string.Format("{0};", uid));
+                        foreach (DictionaryEntry otherEntry in this._htItem)
                         {
-                            Policy2Datas data2 = entry2.Value as Policy2Datas;
-                            if (data2 != null)
+                            Policy2Datas other = otherEntry.Value as Policy2Datas;
+                            if (other != null)
                             {
-                                int count = data2.UidList.Count;
+                                int count = other.UidList.Count;
                                 // Removes the newly chosen computers from each other policy, so a
                                 // computer belongs to one policy at a time. A policy is rewritten
                                 // only when its count dropped. Its Uid is rebuilt in the same
                                 // "uid;" format.
-                                data2.UidList = data2.UidList.Except(uidList).ToList<string>();
-                                if (data2.UidList.Count < count)
+                                other.UidList = other.UidList.Except(uidList).ToList<string>();
+                                if (other.UidList.Count < count)
                                 {
-                                    data2.UidModify = string.Empty;
-                                    foreach (string str3 in data2.UidList)
+                                    other.UidModify = string.Empty;
+                                    foreach (string remainingUid in other.UidList)
                                     {
-                                        data2.UidModify = data2.UidModify + string.Format("{0};", str3);
+                                        other.UidModify = other.UidModify + string.Format("{0};", remainingUid);
                                     }
-                                    data2.Uid = data2.UidModify;
-                                    htitem[entry2.Key] = data2;
+                                    other.Uid = other.UidModify;
+                                    htitem[otherEntry.Key] = other;
                                 }
                             }
                         }
                     }
-                    Policy2Datas datas2 = new Policy2Datas
+                    Policy2Datas policy = new Policy2Datas
                     {
                         PolicyId = 9,
                         Flg = Policy2Flg.Enabled,
                         Name = string.IsNullOrEmpty(this.teName.Text) ? this.teName.Tag.ToString() : this.teName.Text.Trim(),
                         State = 1,
-                        Uid = str2,
+                        Uid = uids,
                         Additional = additional
                     };
                     // Key 0 holds the new policy in the batch passed to UpdatePolicy. The other
                     // keys are those of the existing policies that were changed.
-                    htitem[0] = datas2;
+                    htitem[0] = policy;
                     retValue = CommonMonitorPolicyData.UpdatePolicy(htitem, null, null);
                 }
                 // Clients are notified only after a successful save, and only those in this
