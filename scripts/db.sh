@@ -1,12 +1,12 @@
 #!/bin/bash
 # Private MariaDB for the server and the console: data in $REPO/.db, 127.0.0.1:ServerProfile.DB_Port,
 # user root with ServerProfile.DB_Password as it stands; databases DB_Name and IM_DB_Name,
-# schema 008_HyperServer/db/schema.sql loaded into DB_Name.
+# schema HyperServer/db/schema.sql loaded into DB_Name.
 # Usage: bash scripts/db.sh start|stop|reset
 set -e
 REPO=$(cd "$(dirname "$0")/.." && pwd)
-PROFILE=$REPO/002_Common/src/ServerProfile.cs
-SCHEMA=$REPO/008_HyperServer/db/schema.sql
+PROFILE=$REPO/Common/src/ServerProfile.cs
+SCHEMA=$REPO/HyperServer/db/schema.sql
 D=${DB_DIR:-$REPO/.db}
 SOCK=$D/mysqld.sock PID=$D/mysqld.pid
 val() { sed -n "s/.* $1 *= *\"\{0,1\}\([^\";]*\)\"\{0,1\};.*/\1/p" "$PROFILE" | head -1; }

@@ -1,7 +1,7 @@
-// Stand-in for the endpoint agent's listening side: answers the console's direct requests (016 ConnectEx:
+// Stand-in for the endpoint agent's listening side: answers the console's direct requests (EvleBex.NSec.Core ConnectEx:
 // an 8-byte COMMAND header version/command/dataLen, then dataLen bytes; the reply is the same) from the
 // machine it runs on, and reports the machine's traffic to the server (NSTP command 150) every 10 s.
-// Reply formats are those the console's parsers read (016 Models/MaintainCenter, 015 Models/AutoRuns).
+// Reply formats are those the console's parsers read (EvleBex.NSec.Core Models/MaintainCenter, FenroVo Models/AutoRuns).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

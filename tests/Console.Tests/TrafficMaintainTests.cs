@@ -20,7 +20,7 @@ using Xunit;
 
 namespace Console.Tests
 {
-    /// <summary>Traffic statistics of a period, the unit-aware sort of the live traffic list, the agent stand-in answering 016's client.</summary>
+    /// <summary>Traffic statistics of a period, the unit-aware sort of the live traffic list, the agent stand-in answering EvleBex.NSec.Core's client.</summary>
     [Collection("db")]
     public class TrafficMaintainTests : IDisposable
     {
@@ -103,7 +103,7 @@ INSERT INTO tbl_stat_traffic (uid, date, up, down) VALUES ('t17-a', CURDATE(), 1
 
         /// <summary>
         /// The agent stand-in listening on a port of its own, registered as terminal t17-c with that port:
-        /// 016's NetStatus asks it for its connections, 016's Autoruns lists and deletes a startup entry.
+        /// EvleBex.NSec.Core's NetStatus asks it for its connections, EvleBex.NSec.Core's Autoruns lists and deletes a startup entry.
         /// </summary>
         [Fact]
         public void AgentStandIn_AnswersConnections_AndDeletesAStartupEntry()
