@@ -91,7 +91,7 @@ namespace EvleBex.NSec.Core.Util
             }
         }
 
-        private static void ReadFully(Stream stream, byte[] buffer)
+        internal static void ReadFully(Stream stream, byte[] buffer)
         {
             for (int offset = 0, n; offset < buffer.Length; offset += n)
             {

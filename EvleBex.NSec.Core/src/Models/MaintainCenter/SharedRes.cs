@@ -63,16 +63,7 @@ namespace EvleBex.NSec.Core.Models.MaintainCenter
                     //包头
                     int headerLen = Marshal.SizeOf(default(COMMAND));
                     byte[] header = new byte[headerLen];
-                    int headerRead = 0;
-                    while (headerRead < headerLen)
-                    {
-                        int n = stream.Read(header, headerRead, headerLen - headerRead);
-                        if (n == 0)
-                        {
-                            throw new Exception();
-                        }
-                        headerRead += n;
-                    }
+                    ConnectEx.ReadFully(stream, header);
                     IntPtr pHeader = Marshal.AllocHGlobal(headerLen);
                     Marshal.Copy(header, 0, pHeader, headerLen);
                     COMMAND cmd = (COMMAND)Marshal.PtrToStructure(pHeader, default(COMMAND).GetType());
