@@ -156,5 +156,29 @@ INSERT INTO tbl_fileoper (uid, type, src, dst, usb, date) VALUES ('t16-a',1,'C:\
                 Assert.Equal(new object[] { "news" }, Find<ChartControl>(page, "ccBrowse").Series[0].Points.Select(p => p.Argument).ToArray());
             }
         }
+
+        [Fact]
+        public void WorkStat_OfAPastMonth_IsSummedFromItsDays_AndNotWrittenWhileADayCannotBeRead()
+        {
+            string dir = "static/data/workstat/t16-m/";
+            DateTime lastDay = new DateTime(2001, 2, 28);
+            ServerFile(dir + "2001-02-03.xml", "<WorkStat><OS Run=\"100\"/></WorkStat>");
+            ServerFile(dir + "2001-02-02.xml", "<WorkStat><OS Run=");
+            ServerFile(dir + "2001-02-01.xml", "<WorkStat><OS Run=\"50\"/></WorkStat>");
+            try
+            {
+                Assert.False(new FenroVo.Models.UserWorkStatData().currentMonthData("t16-m", lastDay, 0));
+                Assert.Null(new FenroVo.Models.UserWorkStatData().InitWSData("t16-m", "2001-02"));
+
+                ServerFile(dir + "2001-02-02.xml", "<WorkStat><OS Run=\"7\"/></WorkStat>");
+                Assert.True(new FenroVo.Models.UserWorkStatData().currentMonthData("t16-m", lastDay, 0));
+                Assert.Equal(157, new FenroVo.Models.UserWorkStatData().InitWSData("t16-m", "2001-02").Run);
+            }
+            finally
+            {
+                Directory.Delete(Path.Combine(global::Common.ServerProfile.TSData.Replace('\\', '/'), dir), true);
+                Directory.Delete(Path.Combine(Application.StartupPath, "data/workstat/t16-m"), true);
+            }
+        }
     }
 }

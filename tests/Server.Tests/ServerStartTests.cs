@@ -27,15 +27,7 @@ namespace Server.Tests
         [Fact]
         public void TSConsoleHost_StartsServerAndPrintsCounters()
         {
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TSConsoleHost.exe");
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true
-            };
-            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            using (Process p = Process.Start(psi))
+            using (Process p = StartHost())
             {
                 System.Text.StringBuilder err = new System.Text.StringBuilder();
                 p.ErrorDataReceived += (s, e) => err.AppendLine(e.Data);
@@ -95,6 +87,54 @@ namespace Server.Tests
             Assert.Equal(1L, Convert.ToInt64(TestDb.Scalar("SELECT COUNT(*) FROM tbl_stat_traffic WHERE uid = 'T-traffic'")));
             Assert.Equal(16L, Convert.ToInt64(TestDb.Scalar("SELECT up FROM tbl_stat_traffic WHERE uid = 'T-traffic'")));
             Assert.Equal(27L, Convert.ToInt64(TestDb.Scalar("SELECT down FROM tbl_stat_traffic WHERE uid = 'T-traffic'")));
+        }
+
+        static Process StartHost()
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TSConsoleHost.exe") + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            return Process.Start(psi);
+        }
+
+        [Fact]
+        public void TSConsoleHost_PacksTheClientUpdate_OnlyFromAVersionFolderThatExists()
+        {
+            string update = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tsdata/app/update");
+            string pack = Path.Combine(update, "NSEC.7z");
+            try
+            {
+                Directory.CreateDirectory(Path.Combine(update, "1.0/lib"));
+                File.WriteAllText(Path.Combine(update, "1.0/lib/a.dll"), "a");
+                File.WriteAllText(Path.Combine(update, "updateinfo.xml"), "<UpdateInfo version=\"1.0\"/>");
+                using (Process p = StartHost())
+                {
+                    bool packed = TestDb.WaitFor(() => File.Exists(pack), 30);
+                    p.Kill();
+                    Assert.True(packed);
+                }
+                Assert.True(File.Exists(Path.Combine(update, "NSEC/lib/a.dll")));
+
+                // the start removes the staging folder NSEC first, then copies the version folder into it
+                File.Delete(pack);
+                File.WriteAllText(Path.Combine(update, "updateinfo.xml"), "<UpdateInfo version=\"2.0\"/>");
+                using (Process p = StartHost())
+                {
+                    bool staged = TestDb.WaitFor(() => !Directory.Exists(Path.Combine(update, "NSEC")), 30);
+                    System.Threading.Thread.Sleep(3000);
+                    p.Kill();
+                    Assert.True(staged);
+                }
+                Assert.False(File.Exists(pack));
+            }
+            finally
+            {
+                Directory.Delete(update, true);
+            }
         }
 
         [Fact]

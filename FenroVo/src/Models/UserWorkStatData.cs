@@ -19,7 +19,7 @@ namespace FenroVo.Models
     {
         /// <summary>
         /// Every successful fetch on this instance appends here, so later calls merge on top of
-        /// earlier ones. A failed fetch replaces the list with an empty one.
+        /// earlier ones. A failed fetch sets it to null, and later fetches then add nothing.
         /// </summary>
         private List<XmlDocument> Doc = new List<XmlDocument>();
         private WorkStat workStat = new WorkStat();
@@ -125,7 +125,7 @@ namespace FenroVo.Models
             {
                 // 服务器上的 \static\data\workstat\{uid}\{time}.xml；没有该文件时不添加，已取得的文档保留
                 doc = XmlInfo.GetWorkStat(uid, time);
-                if (doc != null)
+                if (doc != null && Doc != null)
                 {
                     Doc.Add(doc);
                 }
@@ -133,8 +133,9 @@ namespace FenroVo.Models
             catch (Exception e)
             {
                 System.Diagnostics.Debugger.Log(0, null, e.ToString());
-                // An exception drops every document fetched so far on this instance.
-                Doc = new List<XmlDocument>();
+                // An exception drops every document fetched so far on this instance, and later
+                // fetches add nothing, so a partial set is never merged or written.
+                Doc = null;
             }
         }
 

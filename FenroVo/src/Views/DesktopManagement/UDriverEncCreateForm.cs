@@ -266,8 +266,9 @@ namespace FenroVo.Views.DesktopManagement
 
             // Each option value is the short the combo item carries (1, 2 or 3), not its caption.
             // For example, choosing Serpent, SHA-512 and NTFS passes -hash=2 -encryption=2 -fs=2.
-            // The key is passed in plain text on the command line.
-            string command = string.Format(" -type=1 -path={0} -password={1} -hash={2} " +
+            // The key is passed in plain text on the command line, in quotes, so that spaces and
+            // special characters such as ^ or & stay part of it.
+            string command = string.Format(" -type=1 -path={0} -password=\"{1}\" -hash={2} " +
                 "-encryption={3} -fs={4} ", this.teDevice.Text,
                 this.icbeKeys.EditValue.ToString(),
                 this.icbeMode.EditValue,

@@ -25,6 +25,7 @@ namespace HyperServer.Service.Others
 
                 if (Directory.Exists(SourcePath))
                 {
+                    ret = true;
                     if (Directory.Exists(DestinationPath) == false)
                         Directory.CreateDirectory(DestinationPath);
 
@@ -42,7 +43,6 @@ namespace HyperServer.Service.Others
                             ret = false;
                     }
                 }
-                ret = true;
             }
             catch
             {
