@@ -114,6 +114,10 @@ namespace FenroVo.Views.ReportForm
                     }
 
                 } catch (System.Exception) {
+                    // A failed read shows the error, as the record pages do, and no partial list.
+                    items.Clear();
+                    DevExpress.XtraEditors.XtraMessageBox.Show("读取数据库失败", "错误",
+                        System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                 } finally {
                     cmd.Dispose();
                     con.Dispose();
