@@ -84,6 +84,8 @@ namespace HyperServer.Service.Others
                         // level.
                         string cmdPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\7zr.exe";
                         string arg = string.Format("a -t7z \"{0}\" \"{1}\" -mx=1", path, path1);
+                        // "a" keeps what an existing archive already holds, so the old pack goes first.
+                        File.Delete(path);
                         System.Diagnostics.Process p = new System.Diagnostics.Process();
                         p.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
                         p.StartInfo.CreateNoWindow = true;
